@@ -1,0 +1,306 @@
+namespace ScreenShot.CaptureImage
+{
+	using System;
+	using System.ComponentModel;
+	using System.Drawing;
+	using System.Drawing.Drawing2D;
+	using System.Drawing.Imaging;
+	using System.IO;
+	using System.Text;
+	using System.Windows.Forms;
+
+	public partial class CaptureImageTool : Form
+	{
+		/// <summary>
+		/// 处理MouseUp事件
+		/// </summary>
+		/// <param name="e">事件参数</param>
+		protected override void OnMouseUp(MouseEventArgs e)
+		{
+			base.OnMouseUp(e);
+
+			if (e.Button == MouseButtons.Left)
+			{
+				// The first left release ends the drag that creates the selection; only a
+				// non-empty rectangle counts as a selection and shows the toolbar.
+				if (!this.HasSelection())
+				{
+					this.SetSelection(this.UpdateSelectionRect(e.Location));
+					Rectangle rectangle = this.GetSelection();
+					if (!rectangle.IsEmpty)
+					{
+						this.SetHasSelection(true);
+						this.PositionToolbar();
+					}
+				}
+				else
+				{
+					this.dragOrigin = e.Location;
+					this.Invalidate();
+					if (this.GetDrawTool() != DrawTool.None)
+					{
+						// The clipboard copy is made before the stroke is committed into the
+						// image.
+						this.CopyToClipboard(true);
+						this.CommitDrawing(e.Location);
+					}
+					else if (this.GetActiveHandle() != SelectionHandles.HandleKind.None)
+					{
+						// Ends a resize: keeps the resized rectangle and moves the toolbar to it.
+						this.selectionRect = this.GetSelection();
+						this.PositionToolbar();
+						this.SetActiveHandle(SelectionHandles.HandleKind.None);
+					}
+				}
+				// Drag state is reset on every left release, so the next press starts fresh.
+				this.isSelecting = false;
+				this.startPoint = Point.Empty;
+				return;
+			}
+
+			if (e.Button != MouseButtons.Right)
+			{
+				return;
+			}
+
+			// A right-click with nothing selected exits; otherwise it clears the selection and
+			// tool state and stays open.
+			if (!this.HasSelection())
+			{
+				Environment.Exit(Environment.ExitCode);
+				return;
+			}
+
+			this.SetActiveHandle(SelectionHandles.HandleKind.None);
+			this.SyncToolbarVisibility();
+			if (this.textInput.Visible)
+			{
+				this.ClearTextBox();
+			}
+			ClearState(this.GetToolState());
+			this.SetSelection(Rectangle.Empty);
+			this.Invalidate();
+			this.Cursor = this.SelectCursor;
+		}
+
+
+		/// <summary>
+		/// 处理MouseDoubleClick事件
+		/// </summary>
+		/// <param name="e">事件参数</param>
+		protected override void OnMouseDoubleClick(MouseEventArgs e)
+		{
+			base.OnMouseDoubleClick(e);
+
+			if (e.Button == MouseButtons.Left)
+			{
+				// A left double-click with a selection saves and exits; with no selection it only
+				// resets.
+				if (this.HasSelection())
+				{
+					this.CaptureScreen();
+					this.SendCaptureData();
+					Environment.Exit(Environment.ExitCode);
+				}
+				else
+				{
+					this.ResetSelection();
+				}
+			}
+			else if (e.Button == MouseButtons.Right)
+			{
+				Environment.Exit(Environment.ExitCode);
+			}
+		}
+
+		/// <summary>
+		/// Saves the capture and notifies the host. Does nothing unless the host name, title and an
+		/// existing image folder are all set; any failure is logged and swallowed.
+		/// </summary>
+		private void SendCaptureData()
+		{
+			try
+			{
+				if (string.IsNullOrEmpty(GetHostAppName())
+					|| string.IsNullOrEmpty(GetHostAppTitle())
+					|| string.IsNullOrEmpty(GetImagePath())
+					|| !Directory.Exists(GetImagePath()))
+				{
+					return;
+				}
+
+				// The file name is the first 8 characters of a new GUID plus "_", with no
+				// extension; the same string is sent to the host so it can find the file.
+				string str2 = Guid.NewGuid().ToString().Substring(0, 8) + "_";
+				string fileName = Path.Combine(GetImagePath(), str2);
+				this.Image.Save(fileName, ImageFormat.Jpeg);
+
+				// The host is found by exact window title; if no window matches, the image stays
+				// saved but no message is sent.
+				int windowHandle = FindWindow(null, GetHostAppTitle());
+				if (windowHandle != 0)
+				{
+					byte[] bytes = Encoding.Default.GetBytes("Image:" + str2);
+					COPYDATASTRUCT copy = new COPYDATASTRUCT();
+					copy.dwData = (IntPtr)100;
+					copy.lpData = "Image:" + str2;
+					// The byte count is taken with the system ANSI code page, and the extra 1
+					// covers the terminating null of the marshalled string.
+					copy.cbData = bytes.Length + 1;
+					SendMessage(windowHandle, WM_COPYDATA, 0, ref copy);
+				}
+			}
+			catch (Exception exception)
+			{
+				LogMessage("打开识别设计器失败。" + exception.ToString());
+			}
+		}
+
+		/// <summary>
+		/// Saves the selection if there is one, then always ends the process.
+		/// </summary>
+		private void OnIdleUpdate(object sender, EventArgs e)
+		{
+			if (this.HasSelection())
+			{
+				this.CaptureScreen();
+				this.SendCaptureData();
+			}
+			Environment.Exit(Environment.ExitCode);
+		}
+
+		/// <summary>
+		/// 处理OnPaint事件
+		/// </summary>
+		/// <param name="e">事件参数</param>
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			base.OnPaint(e);
+
+			// Painting keeps the selection flag in step with the rectangle, so clearing the
+			// rectangle elsewhere also clears the flag.
+			if (this.GetSelection() == Rectangle.Empty)
+			{
+				this.SetHasSelection(false);
+			}
+
+			Graphics graphics = e.Graphics;
+			graphics.SmoothingMode = SmoothingMode.AntiAlias;
+
+			Rectangle selectRectangle = this.GetSelection();
+			if (selectRectangle.Width == 0 || selectRectangle.Height == 0)
+			{
+				return;
+			}
+
+			CaptureImageToolColorTable captureImageToolColorTable = this.ColorTable;
+			// The translucent fill and size label show only while the selection is being drawn or
+			// resized.
+			if (this.isSelecting
+				&& (!this.HasSelection() || this.GetActiveHandle() != SelectionHandles.HandleKind.None))
+			{
+				Brush brush = new SolidBrush(Color.FromArgb(90, captureImageToolColorTable.BackColorNormal));
+				try
+				{
+					graphics.FillRectangle(brush, selectRectangle);
+				}
+				finally
+				{
+					if (brush != null) brush.Dispose();
+				}
+				this.DrawSizeLabel(graphics, selectRectangle);
+			}
+
+			Pen p = new Pen(captureImageToolColorTable.BorderColor);
+			try
+			{
+				graphics.DrawRectangle(p, selectRectangle);
+				Brush b = new SolidBrush(captureImageToolColorTable.CornerMarkerColor);
+				try
+				{
+					foreach (Rectangle r in this.GetHandleRectangles().Values)
+					{
+						graphics.FillRectangle(b, r);
+					}
+				}
+				finally
+				{
+					if (b != null) b.Dispose();
+				}
+			}
+			finally
+			{
+				if (p != null) p.Dispose();
+			}
+
+			this.DrawAnnotations(graphics);
+
+			if (this.GetDrawTool() != DrawTool.None)
+			{
+				this.DrawToolPreview(graphics, this.dragOrigin);
+			}
+		}
+
+		/// <summary>
+		/// 处理Closing事件
+		/// </summary>
+		/// <param name="e">事件参数</param>
+		protected override void OnClosing(CancelEventArgs e)
+		{
+			base.OnClosing(e);
+			bool disposing = this.revr53qcWO != null;
+			if (disposing)
+			{
+				this.revr53qcWO.Clear();
+				this.revr53qcWO = null;
+			}
+			bool disposing1 = this.captureSnapshot != null;
+			if (disposing1)
+			{
+				ReleaseToolState(this.captureSnapshot);
+				this.captureSnapshot = null;
+			}
+			bool disposing2 = this.pathPoints != null;
+			if (disposing2)
+			{
+				this.pathPoints.Clear();
+				this.pathPoints = null;
+			}
+			this.previousCursor = null;
+			this.moveCursor = null;
+		}
+
+		private void DrawSizeLabel(Graphics graphics, Rectangle rectangle)
+		{
+			string text = string.Format(GetResourceString(510), rectangle.Width, rectangle.Height);
+			Size size = TextRenderer.MeasureText(text, headingFont);
+			Rectangle bounds = this.ClientRectangle;
+
+			int x;
+			// Keeps the label 3 px inside the right edge; near the top it goes inside the
+			// selection instead of above it.
+			if (rectangle.X + size.Width > bounds.Right - 3)
+			{
+				x = bounds.Right - size.Width - 3;
+			}
+			else
+			{
+				x = rectangle.X + 2;
+			}
+
+			int y;
+			if (rectangle.Y - size.Height < bounds.Y + 3)
+			{
+				y = rectangle.Y + 2;
+			}
+			else
+			{
+				y = rectangle.Y - size.Height - 2;
+			}
+
+			Rectangle labelRectangle = new Rectangle(x, y, size.Width, size.Height);
+			graphics.FillRectangle(GetLabelBackBrush(), labelRectangle);
+			TextRenderer.DrawText(graphics, text, headingFont, labelRectangle, GetLabelForeColor());
+		}
+	}
+}

@@ -13,12 +13,108 @@ namespace DouYinChat.Code.DS {
     [global::System.Xml.Serialization.XmlRootAttribute("DSSessionCache")]
     [global::System.ComponentModel.Design.HelpKeywordAttribute("vs.data.DataSet")]
     public partial class DSSessionCache : global::System.Data.DataSet {
+        
+        private ChatSessionDataTable tableChatSession;
+        
+        public DSSessionCache() {
+            this.DataSetName = "DSSessionCache";
+            this.tableChatSession = new ChatSessionDataTable();
+            base.Tables.Add(this.tableChatSession);
+        }
+        
+        public ChatSessionDataTable ChatSession {
+            get {
+                return this.tableChatSession;
+            }
+        }
+        
+        public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedDataSetSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
+            return TypedSchema.AnyContent();
+        }
+        
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
         [global::System.Serializable()]
         [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class ChatSessionDataTable : global::System.Data.TypedTableBase<ChatSessionRow> {
+            private global::System.Data.DataColumn columnIntValue1;
+            private global::System.Data.DataColumn columnNickname;
+            private global::System.Data.DataColumn columnSocialId;
+            private global::System.Data.DataColumn columnHasMessage;
+            private global::System.Data.DataColumn columnIntValue2;
+            private global::System.Data.DataColumn columnText;
+            private global::System.Data.DataColumn columnUrlAvatarThumb;
+            private global::System.Data.DataColumn columnGlobalId;
+            private global::System.Data.DataColumn columnHasUser;
+            private global::System.Data.DataColumn columnHasGroup;
+            private global::System.Data.DataColumn columnTimestampRaw;
+            private global::System.Data.DataColumn columnIntValue3;
+            private global::System.Data.DataColumn columnIntValue4;
+            private global::System.Data.DataColumn columnIntValue5;
+            private global::System.Data.DataColumn columnModuleId;
+            private global::System.Data.DataColumn columnBaseType;
+            private global::System.Data.DataColumn columnSocialStatus;
+            private global::System.Data.DataColumn columnNoticeStatus;
+            private global::System.Data.DataColumn columnUrlMessageImage;
+            private global::System.Data.DataColumn columnScore;
+            private global::System.Data.DataColumn columnId;
+            private global::System.Data.DataColumn columnServerSort;
+            private global::System.Data.DataColumn columnRetentionLevel;
+            private global::System.Data.DataColumn columnSocialTimestampRaw;
+            private global::System.Data.DataColumn columnSocialMinIndex;
+            private global::System.Data.DataColumn columnSocialMsgId;
+            private global::System.Data.DataColumn columnSocialMsgIndex;
+            private global::System.Data.DataColumn columnSendTimeDelay;
+            private global::System.Data.DataColumn columnExtJson;
+            private global::System.Data.DataColumn columnReadIndex;
+            private global::System.Data.DataColumn columnSocialReadIndex;
+            private global::System.Data.DataColumn columnConversationReadCursor;
+            private global::System.Data.DataColumn columnIntValue6;
+            private global::System.Data.DataColumn columnConversationOrderCursor;
+            private global::System.Data.DataColumn columnMsgIds;
+            private global::System.Data.DataColumn columnProfileJson;
+            private global::System.Data.DataColumn columnLongValue1;
+            private global::System.Data.DataColumn columnLongValue2;
+            private global::System.Data.DataColumn columnReplyActionJson;
+            private global::System.Data.DataColumn columnBaseInfoJson;
+            private global::System.Data.DataColumn columnLongValue3;
+            private global::System.Data.DataColumn columnIntValue7;
+            private global::System.Data.DataColumn columnUpdated;
+            private global::System.Data.DataColumn columnTimestampClientNotSurely;
+            private global::System.Data.DataColumn columnIsModify;
+            private global::System.Data.DataColumn columnIntValue8;
+            private global::System.Data.DataColumn columnLongValue4;
+            private global::System.Data.DataColumn columnSendSucc;
+            private global::System.Data.DataColumn columnLongValue5;
+            private global::System.Data.DataColumn columnIntValue9;
+            private global::System.Data.DataColumn columnIsPrivate;
+            private global::System.Data.DataColumn columnBotRead;
+            private global::System.Data.DataColumn columnIsOneWay;
+            private global::System.Data.DataColumn columnIntValue10;
+            
+            public ChatSessionDataTable() {
+                this.TableName = "ChatSession";
+                this.InitClass();
+            }
+            
+            public ChatSessionRow FindById(long Id) {
+                return ((ChatSessionRow)(this.Rows.Find(new object[] {
+                            Id})));
+            }
+            
+            protected override global::System.Data.DataRow NewRowFromBuilder(global::System.Data.DataRowBuilder builder) {
+                return new ChatSessionRow(builder);
+            }
+            
+            protected override global::System.Type GetRowType() {
+                return typeof(ChatSessionRow);
+            }
+            
+            public static global::System.Xml.Schema.XmlSchemaComplexType GetTypedTableSchema(global::System.Xml.Schema.XmlSchemaSet xs) {
+                return TypedSchema.AnyContent();
+            }
+            
             /// <summary>
             /// Builds the full column set and the Id key for the ChatSession table. No column gets
             /// a default value, so any field left unset on a new row reads as DBNull. Every column
@@ -166,6 +262,15 @@ namespace DouYinChat.Code.DS {
                 // This describes the same single-column key as Key1 above. Keep the two in step if
                 // the key ever moves to another column.
                 this.columnId.Unique = true;
+            }
+        }
+        
+        /// <summary>
+        ///Represents strongly named DataRow class.
+        ///</summary>
+        public partial class ChatSessionRow : global::System.Data.DataRow {
+            internal ChatSessionRow(global::System.Data.DataRowBuilder rb) : 
+                    base(rb) {
             }
         }
     }

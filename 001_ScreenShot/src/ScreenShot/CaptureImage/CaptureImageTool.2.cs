@@ -8,6 +8,7 @@ namespace ScreenShot.CaptureImage
 	using System.IO;
 	using System.Text;
 	using System.Windows.Forms;
+	using hqkMyj21WJYfI9YLSr;
 
 	public partial class CaptureImageTool : Form
 	{
@@ -23,13 +24,13 @@ namespace ScreenShot.CaptureImage
 			{
 				// The first left release ends the drag that creates the selection; only a
 				// non-empty rectangle counts as a selection and shows the toolbar.
-				if (!this.HasSelection())
+				if (!this.IsDrawing)
 				{
-					this.SetSelection(this.UpdateSelectionRect(e.Location));
-					Rectangle rectangle = this.GetSelection();
+					this.SelectionRect = this.UpdateSelectionRect(e.Location);
+					Rectangle rectangle = this.SelectionRect;
 					if (!rectangle.IsEmpty)
 					{
-						this.SetHasSelection(true);
+						this.IsDrawing = true;
 						this.PositionToolbar();
 					}
 				}
@@ -37,23 +38,23 @@ namespace ScreenShot.CaptureImage
 				{
 					this.dragOrigin = e.Location;
 					this.Invalidate();
-					if (this.GetDrawTool() != DrawTool.None)
+					if (this.CurrentDrawStyle != DrawStyle.None)
 					{
 						// The clipboard copy is made before the stroke is committed into the
 						// image.
 						this.CopyToClipboard(true);
-						this.CommitDrawing(e.Location);
+						this.BeginDrag(e.Location);
 					}
-					else if (this.GetActiveHandle() != SelectionHandles.HandleKind.None)
+					else if (this.SelectedShape != SelectionHandles.HandleKind.None)
 					{
 						// Ends a resize: keeps the resized rectangle and moves the toolbar to it.
-						this.selectionRect = this.GetSelection();
+						this.selectionRect = this.SelectionRect;
 						this.PositionToolbar();
-						this.SetActiveHandle(SelectionHandles.HandleKind.None);
+						this.SelectedShape = SelectionHandles.HandleKind.None;
 					}
 				}
 				// Drag state is reset on every left release, so the next press starts fresh.
-				this.isSelecting = false;
+				this.isMouseDown = false;
 				this.startPoint = Point.Empty;
 				return;
 			}
@@ -65,20 +66,20 @@ namespace ScreenShot.CaptureImage
 
 			// A right-click with nothing selected exits; otherwise it clears the selection and
 			// tool state and stays open.
-			if (!this.HasSelection())
+			if (!this.IsDrawing)
 			{
 				Environment.Exit(Environment.ExitCode);
 				return;
 			}
 
-			this.SetActiveHandle(SelectionHandles.HandleKind.None);
+			this.SelectedShape = SelectionHandles.HandleKind.None;
 			this.SyncToolbarVisibility();
 			if (this.textInput.Visible)
 			{
 				this.ClearTextBox();
 			}
-			ClearState(this.GetToolState());
-			this.SetSelection(Rectangle.Empty);
+			ClearState(this.ActiveShapes);
+			this.SelectionRect = Rectangle.Empty;
 			this.Invalidate();
 			this.Cursor = this.SelectCursor;
 		}
@@ -96,7 +97,7 @@ namespace ScreenShot.CaptureImage
 			{
 				// A left double-click with a selection saves and exits; with no selection it only
 				// resets.
-				if (this.HasSelection())
+				if (this.IsDrawing)
 				{
 					this.CaptureScreen();
 					this.SendCaptureData();
@@ -161,7 +162,7 @@ namespace ScreenShot.CaptureImage
 		/// </summary>
 		private void OnIdleUpdate(object sender, EventArgs e)
 		{
-			if (this.HasSelection())
+			if (this.IsDrawing)
 			{
 				this.CaptureScreen();
 				this.SendCaptureData();
@@ -179,15 +180,15 @@ namespace ScreenShot.CaptureImage
 
 			// Painting keeps the selection flag in step with the rectangle, so clearing the
 			// rectangle elsewhere also clears the flag.
-			if (this.GetSelection() == Rectangle.Empty)
+			if (this.SelectionRect == Rectangle.Empty)
 			{
-				this.SetHasSelection(false);
+				this.IsDrawing = false;
 			}
 
 			Graphics graphics = e.Graphics;
 			graphics.SmoothingMode = SmoothingMode.AntiAlias;
 
-			Rectangle selectRectangle = this.GetSelection();
+			Rectangle selectRectangle = this.SelectionRect;
 			if (selectRectangle.Width == 0 || selectRectangle.Height == 0)
 			{
 				return;
@@ -196,8 +197,8 @@ namespace ScreenShot.CaptureImage
 			CaptureImageToolColorTable captureImageToolColorTable = this.ColorTable;
 			// The translucent fill and size label show only while the selection is being drawn or
 			// resized.
-			if (this.isSelecting
-				&& (!this.HasSelection() || this.GetActiveHandle() != SelectionHandles.HandleKind.None))
+			if (this.isMouseDown
+				&& (!this.IsDrawing || this.SelectedShape != SelectionHandles.HandleKind.None))
 			{
 				Brush brush = new SolidBrush(Color.FromArgb(90, captureImageToolColorTable.BackColorNormal));
 				try
@@ -218,7 +219,7 @@ namespace ScreenShot.CaptureImage
 				Brush b = new SolidBrush(captureImageToolColorTable.CornerMarkerColor);
 				try
 				{
-					foreach (Rectangle r in this.GetHandleRectangles().Values)
+					foreach (Rectangle r in this.ShapeBounds.Values)
 					{
 						graphics.FillRectangle(b, r);
 					}
@@ -235,7 +236,7 @@ namespace ScreenShot.CaptureImage
 
 			this.DrawAnnotations(graphics);
 
-			if (this.GetDrawTool() != DrawTool.None)
+			if (this.CurrentDrawStyle != DrawStyle.None)
 			{
 				this.DrawToolPreview(graphics, this.dragOrigin);
 			}
@@ -248,31 +249,31 @@ namespace ScreenShot.CaptureImage
 		protected override void OnClosing(CancelEventArgs e)
 		{
 			base.OnClosing(e);
-			bool disposing = this.revr53qcWO != null;
+			bool disposing = this.shapeBounds != null;
 			if (disposing)
 			{
-				this.revr53qcWO.Clear();
-				this.revr53qcWO = null;
+				this.shapeBounds.Clear();
+				this.shapeBounds = null;
 			}
-			bool disposing1 = this.captureSnapshot != null;
+			bool disposing1 = this.activeShapes != null;
 			if (disposing1)
 			{
-				ReleaseToolState(this.captureSnapshot);
-				this.captureSnapshot = null;
+				ClearState(this.activeShapes);
+				this.activeShapes = null;
 			}
-			bool disposing2 = this.pathPoints != null;
+			bool disposing2 = this.linePoints != null;
 			if (disposing2)
 			{
-				this.pathPoints.Clear();
-				this.pathPoints = null;
+				this.linePoints.Clear();
+				this.linePoints = null;
 			}
-			this.previousCursor = null;
-			this.moveCursor = null;
+			this.selectCursor = null;
+			this.drawCursor = null;
 		}
 
 		private void DrawSizeLabel(Graphics graphics, Rectangle rectangle)
 		{
-			string text = string.Format(GetResourceString(510), rectangle.Width, rectangle.Height);
+			string text = string.Format((string)GetResourceString(510), rectangle.Width, rectangle.Height);
 			Size size = TextRenderer.MeasureText(text, headingFont);
 			Rectangle bounds = this.ClientRectangle;
 
@@ -301,6 +302,53 @@ namespace ScreenShot.CaptureImage
 			Rectangle labelRectangle = new Rectangle(x, y, size.Width, size.Height);
 			graphics.FillRectangle(GetLabelBackBrush(), labelRectangle);
 			TextRenderer.DrawText(graphics, text, headingFont, labelRectangle, GetLabelForeColor());
+		}
+
+		private static Brush GetLabelBackBrush() => Brushes.Black;
+
+		private static Color GetLabelForeColor() => Color.White;
+
+		/// <summary>
+		/// Paints the annotations, oldest first.
+		/// </summary>
+		private void DrawAnnotations(Graphics graphics)
+		{
+			foreach (DrawObject shape in this.ActiveShapes.GetShapes())
+			{
+				shape.Draw(graphics);
+			}
+		}
+
+		/// <summary>
+		/// While a drawing drag that started inside the selection goes on, paints the shape it
+		/// would record, from startPoint to point; the Text tool shows its box as a rectangle.
+		/// </summary>
+		private void DrawToolPreview(Graphics graphics, Point point)
+		{
+			if (!this.isMouseDown || !this.SelectionRect.Contains(this.startPoint))
+			{
+				return;
+			}
+			Rectangle rectangle = ClampRectangle(Rectangle.FromLTRB(this.startPoint.X, this.startPoint.Y, point.X, point.Y));
+			switch (this.CurrentDrawStyle)
+			{
+				case DrawStyle.Arrow:
+					new DrawObject(ItemKind.ToolHandle.Arrow, this.SelectedColor, new Point[] { this.startPoint, point }).Draw(graphics);
+					break;
+				case DrawStyle.Line:
+					if (this.LinePoints.Count > 1)
+					{
+						new DrawObject(ItemKind.ToolHandle.Line, this.SelectedColor, this.LinePoints.ToArray()).Draw(graphics);
+					}
+					break;
+				case DrawStyle.Ellipse:
+					new DrawObject(ItemKind.ToolHandle.Ellipse, this.SelectedColor, rectangle).Draw(graphics);
+					break;
+				case DrawStyle.Rectangle:
+				case DrawStyle.Text:
+					new DrawObject(ItemKind.ToolHandle.Rectangle, this.SelectedColor, rectangle).Draw(graphics);
+					break;
+			}
 		}
 	}
 }

@@ -6,6 +6,7 @@ using System.Web.UI;
 using System.Drawing.Drawing2D;
 using ScreenShot;
 using App.Text;
+using hqkMyj21WJYfI9YLSr;
 
 namespace ScreenShot.CaptureImage
 {
@@ -69,26 +70,26 @@ namespace ScreenShot.CaptureImage
                 DrawAnnotations(g);
                 g.Flush();
 
-                Rectangle imageRect = GetImageRect();
+                Rectangle imageRect = SelectionRect;
                 // The output bitmap is exactly the selection size; drawing tmpImage with the
                 // source rectangle imageRect shifts the selection's top-left corner to 0,0.
                 Bitmap im = new Bitmap(imageRect.Width, imageRect.Height,
                            PixelFormat.Format32bppArgb);
 
                 Graphics imGraphics = Graphics.FromImage(im);
-                imGraphics.DrawImage(tmpImage, 0, 0, GetImageRect(),
+                imGraphics.DrawImage(tmpImage, 0, 0, SelectionRect,
                        GraphicsUnit.Pixel);
                 imGraphics.Flush();
                 imGraphics.Dispose();
                 // captureBitmap is replaced on every save, and the earlier bitmap is not disposed
                 // here.
-                this.captureBitmap = im;
+                this.image = im;
             }
         }
         #region 界面事件处理
         private void OnSaveImageClick(object sender, EventArgs e)
         {
-            if (!HasSelection())
+            if (!IsDrawing)
                 return;
             // Compositing happens only after the dialog is confirmed, so cancelling leaves the
             // annotations untouched.
@@ -115,15 +116,15 @@ namespace ScreenShot.CaptureImage
         private void OnColorChanged(object sender, EventArgs e)
         {
             // Colour changes reach the text box only while text entry is in progress.
-            if (GetDrawStyle() == DrawStyle.Text && textInput.Visible)
+            if (CurrentDrawStyle == DrawStyle.Text && textInput.Visible)
             {
-                textInput.ForeColor = GetSelectedColor();
+                textInput.ForeColor = SelectedColor;
             }
         }
 
         private void OnDrawStyleChanged(object sender, EventArgs e)
         {
-            DrawStyle style = GetDrawStyle();
+            DrawStyle style = CurrentDrawStyle;
             switch (style)
             {
                 case DrawStyle.None:
@@ -137,14 +138,14 @@ namespace ScreenShot.CaptureImage
                     PositionColorSelector();
                     // Choosing a drawing tool drops any active resize handle, so later mouse drags
                     // draw shapes instead of resizing the selection.
-                    if (GetActiveHandle() != SelectionHandles.HandleKind.None)
-                        SetActiveHandle(SelectionHandles.HandleKind.None);
+                    if (SelectedShape != SelectionHandles.HandleKind.None)
+                        SelectedShape = SelectionHandles.HandleKind.None;
                     break;
                 case DrawStyle.Text:
                     colorSelector.ShowFontStyle();
                     PositionColorSelector();
-                    if (GetActiveHandle() != SelectionHandles.HandleKind.None)
-                        SetActiveHandle(SelectionHandles.HandleKind.None);
+                    if (SelectedShape != SelectionHandles.HandleKind.None)
+                        SelectedShape = SelectionHandles.HandleKind.None;
                     break;
             }
         }
@@ -153,12 +154,12 @@ namespace ScreenShot.CaptureImage
         {
             // Undo removes the newest annotation first; the selection itself is cleared only once
             // no annotations remain.
-            if (GetItemCount(GetDrawObjects()) > 0)
+            if (GetItemCount(ActiveShapes) > 0)
             {
-                HasChanges(GetDrawObjects());
+                HasChanges(ActiveShapes);
                 Invalidate();
             }
-            else if (HasSelection())
+            else if (IsDrawing)
             {
                 ResetSelection();
                 Invalidate();
@@ -176,7 +177,7 @@ namespace ScreenShot.CaptureImage
 
         private void ProcessPendingItems(object sender, EventArgs e)
         {
-            if (HasSelection())
+            if (IsDrawing)
             {
                 ResetSelection();
             }
@@ -192,9 +193,9 @@ namespace ScreenShot.CaptureImage
             // The text box is cleared before the annotation is committed, and its text, font and
             // colour are read into locals first so the entered values still exist.
             ClearTextBox();
-            if (GetItemCount(GetDrawObjects()) > 0)
+            if (GetItemCount(ActiveShapes) > 0)
             {
-                DrawObject lastObject = GetDrawObjects().GetItems()[GetItemCount(GetDrawObjects()) - 1];
+                DrawObject lastObject = ActiveShapes.GetShapes()[GetItemCount(ActiveShapes) - 1];
                 if (GetCurrentTool(lastObject) == ItemKind.ToolHandle.Text)
                 {
                     TextAnnotation annotation = GetCurrentItem(lastObject) as TextAnnotation;
@@ -206,7 +207,7 @@ namespace ScreenShot.CaptureImage
                         // handed to HasChanges instead.
                         if (string.IsNullOrEmpty(text))
                         {
-                            HasChanges(GetDrawObjects());
+                            HasChanges(ActiveShapes);
                         }
                         else
                         {
@@ -234,7 +235,9 @@ namespace ScreenShot.CaptureImage
             ShowInTaskbar = false;
             this.FormBorderStyle = FormBorderStyle.None;
             MinimumSize = Size;
-            Bounds = CaptureFormBounds();
+            StartPosition = FormStartPosition.Manual;
+            Bounds = Screen.PrimaryScreen.Bounds;
+            BackgroundImage = CreateDpiScaledImage();
             Cursor = SelectCursor;
             textInput.TextChanged += new EventHandler(OnTextBoxChanged);
             this.colorSelector.SelctedPenChange += new EventHandler(OnColorChanged);

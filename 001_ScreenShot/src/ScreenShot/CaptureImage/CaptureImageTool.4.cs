@@ -150,11 +150,11 @@ namespace ScreenShot.CaptureImage
         /// </summary>
         private void BuildHandleRects()
         {
-            Rectangle rect = GetDrawRectangle();
+            Rectangle rect = SelectionRect;
             int xStart = rect.X;
             int middleXStart = xStart + rect.Width / 2;
             int middleYStart = rect.Y + rect.Height / 2;
-            var anchors = GetHandleRects();
+            var anchors = ShapeBounds;
             // The handles are rebuilt from the current drawn rectangle, so this must run after
             // that rectangle changes.
             anchors.Clear();
@@ -186,28 +186,28 @@ namespace ScreenShot.CaptureImage
         {
             // Resetting first means that a point outside every handle and outside the rectangle
             // ends up as Default.
-            SetAnchorImage(SelectionHandles.HandleKind.Default);
-            foreach (SelectionHandles.HandleKind position in GetHandleRects().Keys)
+            SelectedShape = SelectionHandles.HandleKind.Default;
+            foreach (SelectionHandles.HandleKind position in ShapeBounds.Keys)
             {
-                Rectangle anchorRect = GetHandleRects()[position];
+                Rectangle anchorRect = ShapeBounds[position];
                 if (anchorRect.Contains(e))
                 {
-                    SetAnchorImage(position);
+                    SelectedShape = position;
                     break;
                 }
             }
             // The body of the selection counts only when no handle was hit, so the handles on its
             // edges win over moving the whole area.
-            if (GetCurrentAnchor() == SelectionHandles.HandleKind.Default)
+            if (SelectedShape == SelectionHandles.HandleKind.Default)
             {
-                Rectangle rect = GetDrawRectangle();
+                Rectangle rect = SelectionRect;
                 if (rect.Contains(e))
                 {
-                    SetAnchorImage(SelectionHandles.HandleKind.MoveRectangle);
+                    SelectedShape = SelectionHandles.HandleKind.MoveRectangle;
                 }
             }
 
-            switch (GetCurrentAnchor())
+            switch (SelectedShape)
             {
                 case SelectionHandles.HandleKind.TopLeft:
                 case SelectionHandles.HandleKind.BottomRight:
@@ -246,7 +246,7 @@ namespace ScreenShot.CaptureImage
             int endX = moveRectangle.Right;
             int endY = moveRectangle.Bottom;
             bool moved = false;
-            switch (GetCurrentAnchor())
+            switch (SelectedShape)
             {
                 case SelectionHandles.HandleKind.TopMiddle:
                     startY = e.Y;
@@ -298,7 +298,7 @@ namespace ScreenShot.CaptureImage
             // The unnormalised rectangle is kept so an edge dragged past the opposite edge keeps
             // going with a negative size, while only the drawn copy is normalised.
             selectionRect = moveRectangle;
-            SetDrawRectangle(ClampRectangle(moveRectangle));
+            SelectionRect = ClampRectangle(moveRectangle);
         }
 
         /// <summary>
@@ -309,8 +309,8 @@ namespace ScreenShot.CaptureImage
             // Both the stored rectangle and the drawn rectangle are cleared so the next drag
             // starts fresh.
             selectionRect = Rectangle.Empty;
-            SetDrawRectangle(Rectangle.Empty);
-            SetAnchorImage(SelectionHandles.HandleKind.Default);
+            SelectionRect = Rectangle.Empty;
+            SelectedShape = SelectionHandles.HandleKind.Default;
             SyncToolbarVisibility();
             if (textInput.Visible)
             {
@@ -318,7 +318,7 @@ namespace ScreenShot.CaptureImage
             }
             // Any edit state is cleared before the repaint so nothing from the old selection is
             // drawn.
-            ClearState(GetEditState());
+            ClearState(ActiveShapes);
             this.Invalidate();
         }
         #endregion

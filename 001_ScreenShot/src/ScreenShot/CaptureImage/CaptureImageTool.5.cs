@@ -47,7 +47,7 @@ namespace ScreenShot.CaptureImage
         /// </summary>
         private void PositionToolbar()
         {
-            System.Drawing.Rectangle r = SelectnRectangle();
+            System.Drawing.Rectangle r = SelectionRect;
             Rectangle rectClient = this.ClientRectangle;
             int y = 0;
             int x = 0;
@@ -119,7 +119,7 @@ namespace ScreenShot.CaptureImage
         #region TextBox Methods
         private void ConfigureTextBox()
         {
-            Rectangle selection = SelectnRectangle();
+            Rectangle selection = SelectionRect;
             // A drag that starts outside the capture area creates no text box.
             if (!selection.Contains(startPoint))
                 return;
@@ -133,10 +133,10 @@ namespace ScreenShot.CaptureImage
             rect.Inflate(-1, -1);
             textInput.Bounds = rect;
             textInput.Text = "";
-            textInput.ForeColor = GetCurrentColor();
+            textInput.ForeColor = SelectedColor;
             // A new Font is built each time so the size follows GetFontSize while the family stays
             // the same.
-            textInput.Font = new Font(this.textInput.Font.FontFamily, GetFontSize());
+            textInput.Font = new Font(this.textInput.Font.FontFamily, FontSize);
             textInput.Visible = true;
             textInput.Focus();
         }
@@ -150,27 +150,27 @@ namespace ScreenShot.CaptureImage
         #region Dragging
         private void BeginDrag(System.Drawing.Point Point)
         {
-            Rectangle rect = SelectnRectangle();  // Capture area rectangle
+            Rectangle rect = SelectionRect;  // Capture area rectangle
 
             if (!rect.Contains(startPoint))
                 return;
 
-            Color color = GetCurrentColor();
+            Color color = SelectedColor;
 
-            switch (GetDrawStyle())
+            switch (CurrentDrawStyle)
             {
                 case DrawStyle.Arrow:
-                    GetRecordManager().AddRecord(ItemKind.ToolHandle.Arrow, color, new System.Drawing.Point[] { startPoint, Point });
+                    ActiveShapes.AddRecord(ItemKind.ToolHandle.Arrow, color, new System.Drawing.Point[] { startPoint, Point });
                     break;
                 case DrawStyle.Line:
                     // A line record needs at least two points; with fewer, the points are kept and
                     // nothing is added.
-                    if (GetPolylinePoints().Count < 2)
+                    if (LinePoints.Count < 2)
                         return;
 
-                    GetRecordManager().AddRecord(ItemKind.ToolHandle.Line, color, GetPolylinePoints().ToArray());
+                    ActiveShapes.AddRecord(ItemKind.ToolHandle.Line, color, LinePoints.ToArray());
                     // Cleared after recording so the next line starts a fresh point list.
-                    GetPolylinePoints().Clear();
+                    LinePoints.Clear();
                     break;
                 case DrawStyle.Text:
                     this.ConfigureTextBox();
@@ -179,13 +179,13 @@ namespace ScreenShot.CaptureImage
                     // the user types.
                     Rectangle rectPaint = ClampRectangle(Rectangle.FromLTRB(startPoint.X, startPoint.Y, Point.X, Point.Y));
                     TextAnnotation args = new TextAnnotation(string.Empty, this.Font, rectPaint);
-                    GetRecordManager().AddRecord(ItemKind.ToolHandle.Text, color, args);
+                    ActiveShapes.AddRecord(ItemKind.ToolHandle.Text, color, args);
                     break;
                 case DrawStyle.Ellipse:
-                    GetRecordManager().AddRecord(ItemKind.ToolHandle.Ellipse, color, ClampRectangle(Rectangle.FromLTRB(startPoint.X, startPoint.Y, Point.X, Point.Y)));
+                    ActiveShapes.AddRecord(ItemKind.ToolHandle.Ellipse, color, ClampRectangle(Rectangle.FromLTRB(startPoint.X, startPoint.Y, Point.X, Point.Y)));
                     break;
                 case DrawStyle.Rectangle:
-                    GetRecordManager().AddRecord(ItemKind.ToolHandle.Rectangle, color, ClampRectangle(Rectangle.FromLTRB(startPoint.X, startPoint.Y, Point.X, Point.Y)));
+                    ActiveShapes.AddRecord(ItemKind.ToolHandle.Rectangle, color, ClampRectangle(Rectangle.FromLTRB(startPoint.X, startPoint.Y, Point.X, Point.Y)));
                     break;
                 default:
                     return;
@@ -198,7 +198,7 @@ namespace ScreenShot.CaptureImage
             if (bWholeClient)
                 rect = this.ClientRectangle;
             else
-                rect = SelectnRectangle();
+                rect = SelectionRect;
 
             NativeGdi.CapturedImage args = new NativeGdi.CapturedImage(rect);
 
@@ -219,8 +219,8 @@ namespace ScreenShot.CaptureImage
             if (b)
                 ExitApplication(GetExitCode());
 
-            SelectCursor = CursorFactory.CursorResource2096;
-            DrawCursor = CursorFactory.CursorResource2158;
+            SelectCursor = (Cursor)CursorFactory.CursorResource2096;
+            DrawCursor = (Cursor)CursorFactory.CursorResource2158;
         }
         #endregion
 

@@ -26,7 +26,7 @@ namespace ScreenShot.CaptureImage
 			// for the whole process. The size is 12 points, bold, and the last argument gives a
 			// GDI character set of 0.
 			headingFont = new Font((string)GetResourceString(1184), 12f, FontStyle.Bold, GraphicsUnit.Point, 0);
-			resourceText = (string)GetResourceString(1218);
+			toolTipText = (string)GetResourceString(1218);
 		}
 
 		/// <summary>
@@ -123,6 +123,8 @@ namespace ScreenShot.CaptureImage
 		{
 			Bootstrapper.Bootstrapper.V8egTGXz7qe2F();
 		}
+
+		internal static void oW5YGEH1DC9bA30SmGy(object e, bool g) => ((Control)e).Visible = g;
 
 		internal static object GetDefaultCursor()
 		{
@@ -227,17 +229,17 @@ namespace ScreenShot.CaptureImage
 
 		internal static void RaiseMouseDoubleClick(object e, object g) => ((CaptureImageTool)e).CallBaseOnMouseDoubleClick((MouseEventArgs)g);
 
-		internal static object GetHostAppName()
+		internal static string GetHostAppName()
 		{
 			return Config.HostAppName;
 		}
 
-		internal static object GetHostAppTitle()
+		internal static string GetHostAppTitle()
 		{
 			return Config.HostAppTitle;
 		}
 
-		internal static object GetImagePath()
+		internal static string GetImagePath()
 		{
 			return Config.ImagePath;
 		}

@@ -1,6 +1,7 @@
 namespace ScreenShot.CaptureImage;
 
 using App.Text;
+using hqkMyj21WJYfI9YLSr;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -14,17 +15,18 @@ public partial class CaptureImageTool : Form
   private CaptureImageToolColorTable? colorTable;
   private Cursor? selectCursor = (Cursor)GetDefaultCursor();
   private Cursor? drawCursor = (Cursor)GetCrossCursor();
-  private Point mouseDownPoint;
-  private Point lastMousePoint;
+  private Point startPoint;
+  private Point dragOrigin;
   private bool isMouseDown;
   private Rectangle selectionRect;
+  private Rectangle drawRectangle;
   private Rectangle previousRect;
   private bool isDrawing;
   private SelectionHandles.HandleKind selectedShape;
   private Dictionary<SelectionHandles.HandleKind, Rectangle>? shapeBounds;
   private CaptureSupport.IToolState? activeShapes;
   private List<Point>? linePoints;
-  private static readonly Font defaultFont;
+  private static readonly Font headingFont;
   private static readonly string toolTipText;
   /// <summary>
   /// This is the Win32 message id 0x4A that goes with COPYDATASTRUCT in SendMessage.
@@ -32,18 +34,18 @@ public partial class CaptureImageTool : Form
   public const int WM_COPYDATA = 74;
   private IContainer components = null;
   private ToolTip toolTip;
-  private DrawToolsControl drawToolsControl;
-  private SaveFileDialog saveFileDialog;
+  private DrawToolsControl drawTools;
+  private SaveFileDialog saveDialog;
   private ColorSelector colorSelector;
-  private TextBox textBox;
-  private ContextMenuStrip contextMenuStrip;
-  private ToolStripMenuItem toolStripMenuItem1;
-  private ToolStripMenuItem toolStripMenuItem2;
-  private ToolStripSeparator toolStripSeparator1;
-  private ToolStripMenuItem toolStripMenuItem3;
-  private ToolStripMenuItem toolStripMenuItem4;
-  private ToolStripSeparator toolStripSeparator2;
-  private ToolStripMenuItem toolStripMenuItem5;
+  private TextBox textInput;
+  private ContextMenuStrip contextMenu;
+  private ToolStripMenuItem selectMenuItem;
+  private ToolStripMenuItem saveMenuItem;
+  private ToolStripSeparator separatorOne;
+  private ToolStripMenuItem clearMenuItem;
+  private ToolStripMenuItem closeMenuItem;
+  private ToolStripSeparator matrCENmwv;
+  private ToolStripMenuItem colorMenuItem;
   
   public CaptureImageTool()
   {
@@ -89,12 +91,12 @@ public partial class CaptureImageTool : Form
   
   internal Rectangle SelectionRect
   {
-    get => selectionRect;
+    get => drawRectangle;
     set
     {
-      selectionRect = value;
+      drawRectangle = value;
       // An empty rectangle is stored, but the handles are not rebuilt and nothing is repainted.
-      if (selectionRect.IsEmpty)
+      if (drawRectangle.IsEmpty)
         return;
       BuildHandleRects();
       InvalidateControl(this);
@@ -132,7 +134,7 @@ public partial class CaptureImageTool : Form
     }
   }
   
-  private DrawStyle CurrentDrawStyle => GetDrawStyle(drawToolsControl);
+  private DrawStyle CurrentDrawStyle => GetDrawStyle(drawTools);
   
   private System.Drawing.Color SelectedColor => GetSelectedColor(colorSelector);
   
@@ -167,7 +169,7 @@ public partial class CaptureImageTool : Form
   {
     RaiseMouseDown(this, e);
 
-    if (GetVisible(textBox))
+    if (GetVisible(textInput))
     {
       Rectangle rect = SelectionRect;
       // While the text box is open, any left click, or any click inside the selection, commits the
@@ -177,9 +179,9 @@ public partial class CaptureImageTool : Form
       {
         // These values are read before ClearTextBox so that the annotation gets what the user left
         // in the box.
-        string text = (string)GetText(textBox);
-        Font font = (Font)GetFont(textBox);
-        Color color = GetForeColor(textBox);
+        string text = (string)GetText(textInput);
+        Font font = (Font)GetFont(textInput);
+        Color color = GetForeColor(textInput);
         ClearTextBox();
 
         // Only the newest shape can receive the text, and only if it is a Text item that is not
@@ -221,7 +223,7 @@ public partial class CaptureImageTool : Form
     if (!IsDrawing)
     {
       isMouseDown = true;
-      mouseDownPoint = GetLocation(e);
+      startPoint = GetLocation(e);
       return;
     }
 
@@ -229,7 +231,7 @@ public partial class CaptureImageTool : Form
     if (SelectedShape != SelectionHandles.HandleKind.None)
     {
       isMouseDown = true;
-      mouseDownPoint = GetLocation(e);
+      startPoint = GetLocation(e);
       SyncToolbarVisibility();
       InvalidateControl(this);
     }
@@ -243,11 +245,11 @@ public partial class CaptureImageTool : Form
       return;
 
     isMouseDown = true;
-    mouseDownPoint = GetLocation(e);
+    startPoint = GetLocation(e);
     if (CurrentDrawStyle == DrawStyle.Line)
     {
       // In line mode, the press point is the first vertex and every move appends another.
-      LinePoints.Add(mouseDownPoint);
+      LinePoints.Add(startPoint);
     }
     CopyToClipboard(false);
   }
@@ -266,10 +268,10 @@ public partial class CaptureImageTool : Form
 
       if (CurrentDrawStyle != DrawStyle.None)
       {
-        lastMousePoint = GetLocation(e);
+        dragOrigin = GetLocation(e);
         if (CurrentDrawStyle == DrawStyle.Line)
         {
-          LinePoints.Add(lastMousePoint);
+          LinePoints.Add(dragOrigin);
         }
         InvalidateControl(this);
       }

@@ -14,6 +14,7 @@ namespace ScreenShot.Code
         public Config()
         {
             XmlDocument xmlDoc = new XmlDocument();
+            xmlDoc.Load(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Config.xml"));
             XmlNode xmlNode = xmlDoc.SelectSingleNode("step");
 
             // If an element is missing, SelectSingleNode returns null and reading InnerText

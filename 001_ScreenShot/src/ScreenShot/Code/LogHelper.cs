@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
+using kvmO8p7bnb3sbKwenA;
 namespace ScreenShot.Code
 {
     public class LogHelper

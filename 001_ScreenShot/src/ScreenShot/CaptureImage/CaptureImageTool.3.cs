@@ -239,7 +239,7 @@ namespace ScreenShot.CaptureImage
             Bounds = Screen.PrimaryScreen.Bounds;
             BackgroundImage = CreateDpiScaledImage();
             Cursor = SelectCursor;
-            textInput.TextChanged += new EventHandler(OnTextBoxChanged);
+            textInput.Leave += new EventHandler(OnTextBoxChanged);
             this.colorSelector.SelctedPenChange += new EventHandler(OnColorChanged);
             drawTools.ExitClick += new EventHandler(OnRefreshRequested);
             drawTools.SelectedExChange += new EventHandler(OnIdleUpdate);

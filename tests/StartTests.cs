@@ -1,0 +1,36 @@
+using System.Drawing;
+using System.Windows.Forms;
+using ScreenShot.Code;
+using Xunit;
+
+public class StartTests : FormTestBase
+{
+    [Fact]
+    public void StartCoversScreenWithFrozenDesktop()
+    {
+        Assert.Equal("Chat Host", Config.HostAppTitle);
+        Assert.Equal("Images", Config.ImagePath);
+        Assert.Equal(Screen.PrimaryScreen.Bounds, form.Bounds);
+        Assert.Equal(FormBorderStyle.None, form.FormBorderStyle);
+        Assert.Equal(form.Size, form.BackgroundImage.Size);
+    }
+
+    [Fact]
+    public void SecondCopyEndsAtOnce()
+    {
+        form.Hide();
+        using (System.Diagnostics.Process first = RunningProgram.Start("ScreenShot", "ScreenShot.exe"))
+        using (System.Diagnostics.Process second = RunningProgram.Start("ScreenShot", "ScreenShot.exe"))
+        {
+            try
+            {
+                Assert.True(second.HasExited);
+                Assert.False(first.HasExited);
+            }
+            finally
+            {
+                first.Kill();
+            }
+        }
+    }
+}

@@ -72,12 +72,13 @@ public abstract class FormTestBase : IDisposable
 /// </summary>
 internal static class RunningProgram
 {
-    internal static readonly string Folder = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-        "..", "..", "..", "..", "001_ScreenShot", "bin", new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).Parent.Name, "net48"));
+    internal static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
 
-    internal static Process Start(string file, string arguments, bool readOutput = false)
+    internal static readonly string Folder = Path.Combine(Root, "001_ScreenShot", "bin", new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).Parent.Name, "net48");
+
+    internal static Process Start(string file, string arguments)
     {
-        ProcessStartInfo info = new ProcessStartInfo(Path.Combine(Folder, file), arguments) { WorkingDirectory = Folder, UseShellExecute = false, RedirectStandardOutput = readOutput };
+        ProcessStartInfo info = new ProcessStartInfo(file, arguments) { WorkingDirectory = Folder, UseShellExecute = false };
         Process process = Process.Start(info);
         System.Threading.Thread.Sleep(4000);
         return process;

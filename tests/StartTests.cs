@@ -19,8 +19,8 @@ public class StartTests : FormTestBase
     public void SecondCopyEndsAtOnce()
     {
         form.Hide();
-        using (System.Diagnostics.Process first = RunningProgram.Start("ScreenShot", "ScreenShot.exe"))
-        using (System.Diagnostics.Process second = RunningProgram.Start("ScreenShot", "ScreenShot.exe"))
+        using (System.Diagnostics.Process first = RunningProgram.Start(System.IO.Path.Combine(RunningProgram.Folder, "ScreenShot"), "ScreenShot.exe"))
+        using (System.Diagnostics.Process second = RunningProgram.Start(System.IO.Path.Combine(RunningProgram.Folder, "ScreenShot"), "ScreenShot.exe"))
         {
             try
             {

@@ -74,6 +74,19 @@ public class SelectionTests : FormTestBase
     }
 
     [Fact]
+    public void PressOutsideSelectionLeavesItAndToolbarAlone()
+    {
+        Drag(200, 150, 400, 300);
+
+        Move(600, 500);
+        Down(600, 500);
+        Assert.True(Toolbar.Visible);
+        Move(650, 550);
+        Up(650, 550);
+        Assert.Equal(new Rectangle(200, 150, 200, 150), form.SelectionRect);
+    }
+
+    [Fact]
     public void EdgeDraggedPastOppositeEdgeKeepsFollowing()
     {
         Drag(200, 150, 400, 300);

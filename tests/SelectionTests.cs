@@ -48,6 +48,16 @@ public class SelectionTests : FormTestBase
     }
 
     [Fact]
+    public void ReversedSelectionResizesFromItsDrawnCorners()
+    {
+        Drag(400, 300, 200, 150);
+
+        Move(400, 300);
+        Drag(400, 300, 450, 350);
+        Assert.Equal(new Rectangle(200, 150, 250, 200), form.SelectionRect);
+    }
+
+    [Fact]
     public void HandlesSitOnCornersAndEdgeMiddles()
     {
         Drag(200, 150, 400, 300);

@@ -30,6 +30,9 @@ namespace ScreenShot.CaptureImage
 					Rectangle rectangle = this.SelectionRect;
 					if (!rectangle.IsEmpty)
 					{
+						// Like the end of a resize below, this keeps the normalised rectangle, so
+						// that a later resize starts from the drawn edges.
+						this.selectionRect = rectangle;
 						this.IsDrawing = true;
 						this.PositionToolbar();
 					}

@@ -25,7 +25,7 @@ public class HandOffTests : FormTestBase
             RunningProgram.DrawRectangle();
             RunningProgram.Xdo("mousemove 438 514 click 1 sleep 2 type --delay 20 " + file);
             RunningProgram.Xdo("key Return");
-            Assert.True(app.WaitForExit(10000));
+            Assert.True(RunningProgram.Ends(app));
         }
         Assert.Equal(magic, File.ReadAllBytes(file).Take(magic.Length));
         using (Image image = Image.FromFile(file))
@@ -46,7 +46,7 @@ public class HandOffTests : FormTestBase
             Task<string> message = host.StandardOutput.ReadLineAsync();
             RunningProgram.Select();
             RunningProgram.Xdo("mousemove 450 400 sleep 0.2 mousemove 451 401 sleep 0.2 click --repeat 2 --delay 100 1");
-            Assert.True(app.WaitForExit(10000));
+            Assert.True(RunningProgram.Ends(app));
             Assert.True(message.Wait(5000));
             host.Kill();
             Assert.Matches("^100 Image:[0-9a-f]{8}_$", message.Result);

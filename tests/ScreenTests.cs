@@ -61,9 +61,14 @@ public abstract class FormTestBase : IDisposable
 
     internal DrawToolsControl Toolbar => Part<DrawToolsControl>();
 
-    protected void Click(string toolbarButton) => Toolbar.Controls.OfType<Button>().Single(b => b.Text == toolbarButton).PerformClick();
+    // The toolbar's buttons take no focus, so PerformClick passes them by: a click raises OnClick.
+    private static void Click(Button button) => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
 
-    protected void Pick(Color color) => Part<ColorSelector>().Controls.OfType<Button>().Single(b => b.BackColor == color).PerformClick();
+    protected void Click(string toolbarButton) => Click(Toolbar.Controls.OfType<Button>().Single(b => b.Text == toolbarButton));
+
+    protected void Pick(Color color) => Click(Part<ColorSelector>().Controls.OfType<Button>().Single(b => b.BackColor == color));
+
+    protected void PickFontSize(int size) => Click(Part<ColorSelector>().Controls.OfType<Button>().Single(b => b.Text == size.ToString()));
 }
 
 /// <summary>
@@ -82,6 +87,19 @@ internal static class RunningProgram
         Process process = Process.Start(info);
         System.Threading.Thread.Sleep(4000);
         return process;
+    }
+
+    /// <summary>
+    /// Whether the program ends within 10 s; one that does not is stopped.
+    /// </summary>
+    internal static bool Ends(Process program)
+    {
+        bool ended = program.WaitForExit(10000);
+        if (!ended)
+        {
+            program.Kill();
+        }
+        return ended;
     }
 
     internal static void Xdo(string arguments)

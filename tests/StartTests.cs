@@ -16,6 +16,19 @@ public class StartTests : FormTestBase
     }
 
     [Fact]
+    public void EscapeEndsTheProgramAlsoAfterANote()
+    {
+        form.Hide();
+        using (System.Diagnostics.Process app = RunningProgram.Start("mono", "ScreenShot.exe"))
+        {
+            RunningProgram.Select();
+            RunningProgram.Xdo("mousemove 310 514 click 1 sleep 0.3 mousemove 250 420 mousedown 1 mousemove 450 480 mouseup 1 sleep 0.3 type note");
+            RunningProgram.Xdo("mousemove 550 300 click 1 sleep 0.3 key Escape");
+            Assert.True(RunningProgram.Ends(app));
+        }
+    }
+
+    [Fact]
     public void SecondCopyEndsAtOnce()
     {
         form.Hide();

@@ -233,6 +233,8 @@ namespace ScreenShot.CaptureImage
             textInput.Visible = false;
             DoubleBuffered = true;
             ShowInTaskbar = false;
+            // Escape reaches OnKeyDown wherever the focus is, also once the text box that had it is hidden.
+            KeyPreview = true;
             this.FormBorderStyle = FormBorderStyle.None;
             MinimumSize = Size;
             StartPosition = FormStartPosition.Manual;

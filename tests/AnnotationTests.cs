@@ -43,7 +43,7 @@ public class AnnotationTests : FormTestBase
     {
         Click("Text");
         Pick(Color.Blue);
-        PickFontSize(24);
+        Part<ColorSelector>().Controls.OfType<ComboBox>().Single().SelectedItem = 24;
         Drag(220, 170, 390, 290);
         TextBox box = Part<TextBox>();
         Assert.True(box.Visible);

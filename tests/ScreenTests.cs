@@ -61,14 +61,9 @@ public abstract class FormTestBase : IDisposable
 
     internal DrawToolsControl Toolbar => Part<DrawToolsControl>();
 
-    // The toolbar's buttons take no focus, so PerformClick passes them by: a click raises OnClick.
-    private static void Click(Button button) => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
+    protected void Click(string toolbarButton) => Toolbar.Controls.OfType<Button>().Single(b => b.Text == toolbarButton).PerformClick();
 
-    protected void Click(string toolbarButton) => Click(Toolbar.Controls.OfType<Button>().Single(b => b.Text == toolbarButton));
-
-    protected void Pick(Color color) => Click(Part<ColorSelector>().Controls.OfType<Button>().Single(b => b.BackColor == color));
-
-    protected void PickFontSize(int size) => Click(Part<ColorSelector>().Controls.OfType<Button>().Single(b => b.Text == size.ToString()));
+    protected void Pick(Color color) => Part<ColorSelector>().Controls.OfType<Button>().Single(b => b.BackColor == color).PerformClick();
 }
 
 /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -14,13 +13,9 @@ namespace ScreenShot.CaptureImage
 
         private static readonly Color[] Colors = { Color.Red, Color.Yellow, Color.Lime, Color.Blue, Color.Black, Color.White };
 
-        private static readonly int[] FontSizes = { 8, 10, 12, 14, 18, 24, 36 };
-
-        private readonly List<Button> fontSizeButtons = new List<Button>();
+        private readonly ComboBox fontSizes = new ComboBox();
 
         private Color selectedColor = Colors[0];
-
-        private int fontSize = 12;
 
         public event EventHandler SelctedPenChange;
 
@@ -28,41 +23,30 @@ namespace ScreenShot.CaptureImage
         {
             foreach (Color color in Colors)
             {
-                AddButton(string.Empty, (s, e) =>
+                Button button = new Button();
+                button.BackColor = color;
+                button.SetBounds(Controls.Count * ButtonSize, 0, ButtonSize, ButtonSize);
+                button.Click += (s, e) =>
                 {
                     selectedColor = color;
                     SelctedPenChange?.Invoke(this, e);
-                }).BackColor = color;
+                };
+                Controls.Add(button);
             }
-            foreach (int size in FontSizes)
-            {
-                fontSizeButtons.Add(AddButton(size.ToString(), (s, e) => fontSize = size));
-            }
-            ShowPenStyle();
+            fontSizes.DropDownStyle = ComboBoxStyle.DropDownList;
+            fontSizes.Items.AddRange(new object[] { 8, 10, 12, 14, 18, 24, 36 });
+            fontSizes.SelectedItem = 12;
+            fontSizes.SetBounds(Colors.Length * ButtonSize + 2, 1, 52, ButtonSize);
+            Controls.Add(fontSizes);
+            ClientSize = new Size(Colors.Length * ButtonSize + 56, ButtonSize);
         }
 
         internal Color SelectedColor => selectedColor;
 
-        internal int FontSize => fontSize;
+        internal int FontSize => (int)fontSizes.SelectedItem;
 
-        internal void ShowPenStyle() => ShowFontSizes(false);
+        internal void ShowPenStyle() => fontSizes.Visible = false;
 
-        internal void ShowFontStyle() => ShowFontSizes(true);
-
-        private Button AddButton(string text, EventHandler click)
-        {
-            Button button = new ToolButton();
-            button.Text = text;
-            button.SetBounds(Controls.Count * ButtonSize, 0, ButtonSize, ButtonSize);
-            button.Click += click;
-            Controls.Add(button);
-            return button;
-        }
-
-        private void ShowFontSizes(bool visible)
-        {
-            fontSizeButtons.ForEach(button => button.Visible = visible);
-            ClientSize = new Size((Colors.Length + (visible ? FontSizes.Length : 0)) * ButtonSize, ButtonSize);
-        }
+        internal void ShowFontStyle() => fontSizes.Visible = true;
     }
 }

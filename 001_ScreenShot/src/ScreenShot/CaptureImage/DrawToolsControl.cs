@@ -46,7 +46,7 @@ namespace ScreenShot.CaptureImage
 
         private void AddButton(string text, EventHandler click)
         {
-            Button button = new ToolButton();
+            Button button = new Button();
             button.Text = text;
             button.SetBounds(Controls.Count * ButtonWidth, 0, ButtonWidth, ButtonHeight);
             button.Click += click;
@@ -57,17 +57,6 @@ namespace ScreenShot.CaptureImage
         {
             drawStyle = drawStyle == style ? DrawStyle.None : style;
             DrawStyleChange?.Invoke(this, EventArgs.Empty);
-        }
-    }
-
-    /// <summary>
-    /// A button that takes no focus, so the capture window keeps the keyboard (Escape ends it).
-    /// </summary>
-    internal class ToolButton : Button
-    {
-        public ToolButton()
-        {
-            SetStyle(ControlStyles.Selectable, false);
         }
     }
 }

@@ -42,14 +42,19 @@ public class AnnotationTests : FormTestBase
     public void TypedNoteIsCommittedWholeInItsColourAndSize()
     {
         Click("Text");
-        Pick(Color.Blue);
-        Part<ColorSelector>().Controls.OfType<ComboBox>().Single().SelectedItem = 24;
+        PickFontSize(24);
         Drag(220, 170, 390, 290);
         TextBox box = Part<TextBox>();
         Assert.True(box.Visible);
         foreach (char c in "hello world")
         {
             box.AppendText(c.ToString());
+            if (c == ' ')
+            {
+                // A colour chosen while the note is typed is the note's colour.
+                Pick(Color.Blue);
+                Assert.True(box.Visible);
+            }
         }
 
         Down(300, 200);

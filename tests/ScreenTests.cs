@@ -63,7 +63,13 @@ public abstract class FormTestBase : IDisposable
 
     protected void Click(string toolbarButton) => Toolbar.Controls.OfType<Button>().Single(b => b.Text == toolbarButton).PerformClick();
 
-    protected void Pick(Color color) => Part<ColorSelector>().Controls.OfType<Button>().Single(b => b.BackColor == color).PerformClick();
+    // The colour selector's buttons take no focus, so PerformClick passes them by: a click raises OnClick.
+    private void Choose(Func<Button, bool> button) => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
+        .Invoke(Part<ColorSelector>().Controls.OfType<Button>().Single(button), new object[] { EventArgs.Empty });
+
+    protected void Pick(Color color) => Choose(b => b.BackColor == color);
+
+    protected void PickFontSize(int size) => Choose(b => b.Text == size.ToString());
 }
 
 /// <summary>

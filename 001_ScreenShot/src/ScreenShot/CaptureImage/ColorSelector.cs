@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -6,6 +7,7 @@ namespace ScreenShot.CaptureImage
 {
     /// <summary>
     /// The colour of the next annotation, and in its font style also the font size of a text note.
+    /// Its buttons take no focus, so an open text box stays open while they are clicked.
     /// </summary>
     internal class ColorSelector : UserControl
     {
@@ -13,9 +15,13 @@ namespace ScreenShot.CaptureImage
 
         private static readonly Color[] Colors = { Color.Red, Color.Yellow, Color.Lime, Color.Blue, Color.Black, Color.White };
 
-        private readonly ComboBox fontSizes = new ComboBox();
+        private static readonly int[] FontSizes = { 8, 10, 12, 14, 18, 24, 36 };
+
+        private readonly List<Button> fontSizeButtons = new List<Button>();
 
         private Color selectedColor = Colors[0];
+
+        private int fontSize = 12;
 
         public event EventHandler SelctedPenChange;
 
@@ -23,30 +29,52 @@ namespace ScreenShot.CaptureImage
         {
             foreach (Color color in Colors)
             {
-                Button button = new Button();
-                button.BackColor = color;
-                button.SetBounds(Controls.Count * ButtonSize, 0, ButtonSize, ButtonSize);
-                button.Click += (s, e) =>
+                AddButton(string.Empty, (s, e) =>
                 {
                     selectedColor = color;
                     SelctedPenChange?.Invoke(this, e);
-                };
-                Controls.Add(button);
+                }).BackColor = color;
             }
-            fontSizes.DropDownStyle = ComboBoxStyle.DropDownList;
-            fontSizes.Items.AddRange(new object[] { 8, 10, 12, 14, 18, 24, 36 });
-            fontSizes.SelectedItem = 12;
-            fontSizes.SetBounds(Colors.Length * ButtonSize + 2, 1, 52, ButtonSize);
-            Controls.Add(fontSizes);
-            ClientSize = new Size(Colors.Length * ButtonSize + 56, ButtonSize);
+            foreach (int size in FontSizes)
+            {
+                fontSizeButtons.Add(AddButton(size.ToString(), (s, e) => fontSize = size));
+            }
+            ShowPenStyle();
         }
 
         internal Color SelectedColor => selectedColor;
 
-        internal int FontSize => (int)fontSizes.SelectedItem;
+        internal int FontSize => fontSize;
 
-        internal void ShowPenStyle() => fontSizes.Visible = false;
+        internal void ShowPenStyle() => ShowFontSizes(false);
 
-        internal void ShowFontStyle() => fontSizes.Visible = true;
+        internal void ShowFontStyle() => ShowFontSizes(true);
+
+        private Button AddButton(string text, EventHandler click)
+        {
+            Button button = new ToolButton();
+            button.Text = text;
+            button.SetBounds(Controls.Count * ButtonSize, 0, ButtonSize, ButtonSize);
+            button.Click += click;
+            Controls.Add(button);
+            return button;
+        }
+
+        private void ShowFontSizes(bool visible)
+        {
+            fontSizeButtons.ForEach(button => button.Visible = visible);
+            ClientSize = new Size((Colors.Length + (visible ? FontSizes.Length : 0)) * ButtonSize, ButtonSize);
+        }
+    }
+
+    /// <summary>
+    /// A button that takes no focus.
+    /// </summary>
+    internal class ToolButton : Button
+    {
+        public ToolButton()
+        {
+            SetStyle(ControlStyles.Selectable, false);
+        }
     }
 }

@@ -2,6 +2,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ScreenShot.CaptureImage;
 using ScreenShot.CaptureImage.SelectionHandles;
+using App.Cursors;
 using Xunit;
 
 public class SelectionTests : FormTestBase
@@ -123,5 +124,21 @@ public class SelectionTests : FormTestBase
         Assert.False(Toolbar.Visible);
         Assert.Empty(form.ActiveShapes.GetShapes());
         Assert.True(form.Visible);
+    }
+}
+
+[Collection("Screen")]
+public class CursorFactoryTests
+{
+    [Fact]
+    public void PictureCursorClicksAtItsClickPoint()
+    {
+        Bitmap picture = new Bitmap(32, 32);
+        picture.SetPixel(4, 6, Color.Red);
+        CursorFactory factory = (CursorFactory)System.Activator.CreateInstance(typeof(CursorFactory), true);
+
+        // A cursor from an icon handle clicks at the icon's centre: the click point must be drawn there.
+        Bitmap icon = Icon.FromHandle(factory.BuildCursorFromBitmap(picture, new Point(4, 6)).Handle).ToBitmap();
+        Assert.Equal(Color.Red.ToArgb(), icon.GetPixel(icon.Width / 2, icon.Height / 2).ToArgb());
     }
 }

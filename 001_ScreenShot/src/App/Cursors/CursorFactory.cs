@@ -36,11 +36,10 @@ namespace App.Cursors
 		{
 			int hotSpotX = hotSpot.X;
 			int hotSpotY = hotSpot.Y;
-			// The canvas is sized so the picture's click point lands at its centre: width 2*w - x.
-			// Example: a 32x32 picture with click point (4,6) gives a 60x58 canvas, and drawing at
-			// (28,26) puts the click point at (32,32). A click point outside the picture can give
-			// a zero or negative size, which Bitmap rejects.
-			Bitmap canvas = new Bitmap(GetImageWidth(bitmap) * 2 - hotSpotX, GetImageHeight(bitmap) * 2 - hotSpotY, PixelFormat.Format32bppArgb);
+			// The canvas is sized so the picture's click point lands at its centre: width 2*w.
+			// Example: a 32x32 picture with click point (4,6) gives a 64x64 canvas, and drawing at
+			// (28,26) puts the click point at (32,32).
+			Bitmap canvas = new Bitmap(GetImageWidth(bitmap) * 2, GetImageHeight(bitmap) * 2, PixelFormat.Format32bppArgb);
 			try
 			{
 				Graphics graphics = (Graphics)CreateGraphics(canvas);

@@ -35,6 +35,7 @@ namespace ScreenShot.CaptureImage
             // The copy starts at the screen origin and takes the scaled size, not the form's own
             // position.
             g.CopyFromScreen(0, 0, 0, 0, realSize);
+            g.Dispose();
             return bImage;
         }
 
@@ -58,6 +59,7 @@ namespace ScreenShot.CaptureImage
             // is released.
             NativeGdi.ReleaseDC(hWnd, hdcSource);
             g.ReleaseHdc(hdcDst);
+            g.Dispose();
 
             //返回截屏图像 
             return bImage;

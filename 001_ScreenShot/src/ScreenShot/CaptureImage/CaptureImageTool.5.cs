@@ -209,11 +209,15 @@ namespace ScreenShot.CaptureImage
         #region Load
         private void OnFormLoad(object sender, EventArgs e)
         {
-            string processName = Process.GetCurrentProcess().ProcessName;
+            Process currentProcess = Process.GetCurrentProcess();
+            string processName = currentProcess.ProcessName;
+            currentProcess.Dispose();
             Process[] processlist = Process.GetProcessesByName(processName);
             // The current process is one of the matches, so more than one match means another copy
             // is already running.
             bool b = processlist.Length > 1;
+            foreach (Process process in processlist)
+                process.Dispose();
 
             // Only one instance may run at a time
             if (b)

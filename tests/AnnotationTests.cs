@@ -30,7 +30,7 @@ public class AnnotationTests : FormTestBase
         Drag(250, 200, 300, 250);
 
         Assert.Equal(1, Count);
-        Assert.Equal(ToolHandle.Rectangle, form.ActiveShapes.GetShapes()[0].k1MBmDDMFH());
+        Assert.Equal(ToolHandle.Rectangle, form.ActiveShapes.GetShapes()[0].GetKind());
         Private("CaptureScreen");
         Bitmap capture = (Bitmap)form.Image;
         Assert.Equal(new Size(200, 150), capture.Size);
@@ -59,7 +59,7 @@ public class AnnotationTests : FormTestBase
 
         Down(300, 200);
 
-        TextAnnotation note = (TextAnnotation)form.ActiveShapes.GetShapes()[0].OMmBDUtu2V();
+        TextAnnotation note = (TextAnnotation)form.ActiveShapes.GetShapes()[0].GetItem();
         Assert.False(box.Visible);
         Assert.Equal("hello world", note.Text);
         Assert.Equal(24, note.Font.Size);
@@ -76,7 +76,7 @@ public class AnnotationTests : FormTestBase
         Drag(310, 200, 350, 250);
 
         Click("Undo");
-        Assert.Equal(new Rectangle(250, 200, 50, 50), form.ActiveShapes.GetShapes().Single().OMmBDUtu2V());
+        Assert.Equal(new Rectangle(250, 200, 50, 50), form.ActiveShapes.GetShapes().Single().GetItem());
         Click("Undo");
         Assert.Equal(0, Count);
         Assert.False(form.SelectionRect.IsEmpty);
@@ -109,7 +109,7 @@ public class AnnotationTests : FormTestBase
         Move(280, 260);
         Move(300, 220);
         Up(300, 220);
-        Point[] path = (Point[])form.ActiveShapes.GetShapes().Single().OMmBDUtu2V();
+        Point[] path = (Point[])form.ActiveShapes.GetShapes().Single().GetItem();
         Assert.Equal(new[] { new Point(260, 210), new Point(280, 260), new Point(300, 220) }, path.Skip(path.Length - 3));
     }
 

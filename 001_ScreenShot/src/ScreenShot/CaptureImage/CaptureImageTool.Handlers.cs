@@ -6,7 +6,6 @@ using System.Web.UI;
 using System.Drawing.Drawing2D;
 using ScreenShot;
 using App.Text;
-using hqkMyj21WJYfI9YLSr;
 
 namespace ScreenShot.CaptureImage
 {
@@ -156,7 +155,7 @@ namespace ScreenShot.CaptureImage
             // no annotations remain.
             if (GetItemCount(ActiveShapes) > 0)
             {
-                HasChanges(ActiveShapes);
+                RemoveNewest(ActiveShapes);
                 Invalidate();
             }
             else if (IsDrawing)
@@ -204,10 +203,10 @@ namespace ScreenShot.CaptureImage
                     if (!IsReady(annotation))
                     {
                         // Empty input does not create an annotation; the pending text object is
-                        // handed to HasChanges instead.
+                        // removed instead.
                         if (string.IsNullOrEmpty(text))
                         {
-                            HasChanges(ActiveShapes);
+                            RemoveNewest(ActiveShapes);
                         }
                         else
                         {

@@ -48,7 +48,7 @@ namespace ScreenShot.CaptureImage
 			this.separatorOne = new ToolStripSeparator();
 			this.clearMenuItem = new ToolStripMenuItem();
 			this.closeMenuItem = new ToolStripMenuItem();
-			this.matrCENmwv = new ToolStripSeparator();
+			this.separatorTwo = new ToolStripSeparator();
 			this.colorMenuItem = new ToolStripMenuItem();
 			this.saveDialog = new SaveFileDialog();
 			this.colorSelector = new ColorSelector();
@@ -71,7 +71,7 @@ namespace ScreenShot.CaptureImage
 				this.separatorOne,
 				this.clearMenuItem,
 				this.closeMenuItem,
-				this.matrCENmwv,
+				this.separatorTwo,
 				this.colorMenuItem
 			});
 			this.contextMenu.Name = (string)GetResourceString(754);
@@ -86,8 +86,8 @@ namespace ScreenShot.CaptureImage
 			this.clearMenuItem.Name = (string)GetResourceString(896);
 			resources.ApplyResources(this.closeMenuItem, (string)GetResourceString(928));
 			this.closeMenuItem.Name = (string)GetResourceString(928);
-			this.matrCENmwv.Name = (string)GetResourceString(956);
-			resources.ApplyResources(this.matrCENmwv, (string)GetResourceString(956));
+			this.separatorTwo.Name = (string)GetResourceString(956);
+			resources.ApplyResources(this.separatorTwo, (string)GetResourceString(956));
 			resources.ApplyResources(this.colorMenuItem, (string)GetResourceString(998));
 			this.colorMenuItem.Name = (string)GetResourceString(998);
 			this.saveDialog.DefaultExt = (string)GetResourceString(1026);
@@ -99,7 +99,7 @@ namespace ScreenShot.CaptureImage
 			resources.ApplyResources(this.drawTools, (string)GetResourceString(1098));
 			// The last argument, false, is passed for the draw tools control after its resources
 			// are applied and before it gets its name.
-			oW5YGEH1DC9bA30SmGy(this.drawTools, false);
+			SetVisible(this.drawTools, false);
 			this.drawTools.Name = (string)GetResourceString(1098);
 			// Scaling is turned off, so the sizes from the resources are used as they are at any
 			// DPI.
@@ -124,7 +124,7 @@ namespace ScreenShot.CaptureImage
 			Bootstrapper.Bootstrapper.V8egTGXz7qe2F();
 		}
 
-		internal static void oW5YGEH1DC9bA30SmGy(object e, bool g) => ((Control)e).Visible = g;
+		internal static void SetVisible(object e, bool g) => ((Control)e).Visible = g;
 
 		internal static object GetDefaultCursor()
 		{
@@ -179,11 +179,11 @@ namespace ScreenShot.CaptureImage
 
 		internal static Color GetForeColor(object e) => ((Control)e).ForeColor;
 
-		internal static int GetItemCount(object e) => ((CaptureSupport.IToolState)e).JamBnxKQu5();
+		internal static int GetItemCount(object e) => ((CaptureSupport.ToolState)e).GetCount();
 
-		internal static ItemKind.ToolHandle GetCurrentTool(object e) => ((hqkMyj21WJYfI9YLSr.DrawObject)e).k1MBmDDMFH();
+		internal static ItemKind.ToolHandle GetCurrentTool(object e) => ((DrawObject)e).GetKind();
 
-		internal static object GetCurrentItem(object e) => ((hqkMyj21WJYfI9YLSr.DrawObject)e).OMmBDUtu2V();
+		internal static object GetCurrentItem(object e) => ((DrawObject)e).GetItem();
 
 		internal static bool IsReady(object e) => ((App.Text.TextAnnotation)e).IsEnabled;
 
@@ -195,9 +195,9 @@ namespace ScreenShot.CaptureImage
 			return string.IsNullOrEmpty((string)e);
 		}
 
-		internal static bool HasChanges(object e) => ((CaptureSupport.IToolState)e).dB7BaP0Vdn();
+		internal static bool RemoveNewest(object e) => ((CaptureSupport.ToolState)e).RemoveNewest();
 
-		internal static void SetColor(object e, Color g) => ((hqkMyj21WJYfI9YLSr.DrawObject)e).TEEB8kEG5w(g);
+		internal static void SetColor(object e, Color g) => ((DrawObject)e).SetColor(g);
 
 		internal static void SetFont(object e, object g) => ((App.Text.TextAnnotation)e).Font = (Font)g;
 
@@ -225,7 +225,7 @@ namespace ScreenShot.CaptureImage
 
 		internal static void RaiseMouseUp(object e, object g) => ((CaptureImageTool)e).CallBaseOnMouseUp((MouseEventArgs)g);
 
-		internal static void ClearState(object e) => ((CaptureSupport.IToolState)e).KdaB7NvR4a();
+		internal static void ClearState(object e) => ((CaptureSupport.ToolState)e).Clear();
 
 		internal static void RaiseMouseDoubleClick(object e, object g) => ((CaptureImageTool)e).CallBaseOnMouseDoubleClick((MouseEventArgs)g);
 

@@ -8,7 +8,6 @@ namespace ScreenShot.CaptureImage
 	using System.IO;
 	using System.Text;
 	using System.Windows.Forms;
-	using hqkMyj21WJYfI9YLSr;
 
 	public partial class CaptureImageTool : Form
 	{

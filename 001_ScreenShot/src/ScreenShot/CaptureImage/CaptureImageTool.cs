@@ -1,7 +1,6 @@
 namespace ScreenShot.CaptureImage;
 
 using App.Text;
-using hqkMyj21WJYfI9YLSr;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -24,7 +23,7 @@ public partial class CaptureImageTool : Form
   private bool isDrawing;
   private SelectionHandles.HandleKind selectedShape;
   private Dictionary<SelectionHandles.HandleKind, Rectangle>? shapeBounds;
-  private CaptureSupport.IToolState? activeShapes;
+  private CaptureSupport.ToolState? activeShapes;
   private List<Point>? linePoints;
   private static readonly Font headingFont;
   private static readonly string toolTipText;
@@ -44,7 +43,7 @@ public partial class CaptureImageTool : Form
   private ToolStripSeparator separatorOne;
   private ToolStripMenuItem clearMenuItem;
   private ToolStripMenuItem closeMenuItem;
-  private ToolStripSeparator matrCENmwv;
+  private ToolStripSeparator separatorTwo;
   private ToolStripMenuItem colorMenuItem;
   
   public CaptureImageTool()
@@ -121,14 +120,14 @@ public partial class CaptureImageTool : Form
     }
   }
   
-  internal CaptureSupport.IToolState ActiveShapes
+  internal CaptureSupport.ToolState ActiveShapes
   {
     get
     {
       bool isMissing = activeShapes == null;
       if (isMissing)
       {
-        activeShapes = new CaptureSupport.IToolState();
+        activeShapes = new CaptureSupport.ToolState();
       }
       return activeShapes;
     }
@@ -194,11 +193,11 @@ public partial class CaptureImageTool : Form
             TextAnnotation annotation = GetCurrentItem(lastShape) as TextAnnotation;
             if (!IsReady(annotation))
             {
-              // An empty note is not applied to the shape; HasChanges is called on the list
+              // An empty note is not applied to the shape; the pending Text item is removed
               // instead.
               if (IsNullOrEmptyString(text))
               {
-                HasChanges(ActiveShapes);
+                RemoveNewest(ActiveShapes);
               }
               else
               {

@@ -3,7 +3,7 @@ using System.Drawing.Drawing2D;
 using App.Text;
 using ScreenShot.CaptureImage.ItemKind;
 
-namespace hqkMyj21WJYfI9YLSr
+namespace ScreenShot.CaptureImage
 {
     /// <summary>
     /// One annotation on the capture: its kind, its colour and what it is drawn from.
@@ -23,11 +23,11 @@ namespace hqkMyj21WJYfI9YLSr
             this.item = item;
         }
 
-        internal ToolHandle k1MBmDDMFH() => kind;
+        internal ToolHandle GetKind() => kind;
 
-        internal object OMmBDUtu2V() => item;
+        internal object GetItem() => item;
 
-        internal void TEEB8kEG5w(Color color) => this.color = color;
+        internal void SetColor(Color color) => this.color = color;
 
         /// <summary>
         /// Paints the annotation; a text note is painted only once it is committed (IsEnabled).

@@ -1,13 +1,12 @@
 using System.Collections.Generic;
 using System.Drawing;
-using hqkMyj21WJYfI9YLSr;
 
 namespace ScreenShot.CaptureImage.CaptureSupport
 {
     /// <summary>
     /// The annotations drawn on the capture, oldest first.
     /// </summary>
-    internal class IToolState
+    internal class ToolState
     {
         private readonly List<DrawObject> shapes = new List<DrawObject>();
 
@@ -16,12 +15,12 @@ namespace ScreenShot.CaptureImage.CaptureSupport
         /// <summary>
         /// The number of annotations.
         /// </summary>
-        internal int JamBnxKQu5() => shapes.Count;
+        internal int GetCount() => shapes.Count;
 
         /// <summary>
         /// Removes the newest annotation; false when there is none.
         /// </summary>
-        internal bool dB7BaP0Vdn()
+        internal bool RemoveNewest()
         {
             if (shapes.Count == 0)
                 return false;
@@ -32,7 +31,7 @@ namespace ScreenShot.CaptureImage.CaptureSupport
         /// <summary>
         /// Removes every annotation.
         /// </summary>
-        internal void KdaB7NvR4a() => shapes.Clear();
+        internal void Clear() => shapes.Clear();
 
         /// <summary>
         /// Adds an annotation: a Point[] for Arrow and Line, a Rectangle for Rectangle and Ellipse,

@@ -127,7 +127,7 @@ namespace ScreenShot.CaptureImage
             switch (style)
             {
                 case DrawStyle.None:
-                    RefreshColorSelector();
+                    HideColorSelector();
                     break;
                 case DrawStyle.Ellipse:
                 case DrawStyle.Arrow:
@@ -149,7 +149,7 @@ namespace ScreenShot.CaptureImage
             }
         }
 
-        private void OnDrawToolsUpdate(object sender, EventArgs e)
+        private void OnUndoClick(object sender, EventArgs e)
         {
             // Undo removes the newest annotation first; the selection itself is cleared only once
             // no annotations remain.
@@ -165,11 +165,11 @@ namespace ScreenShot.CaptureImage
             }
         }
 
-        private void OnShownCheck(object sender, EventArgs e)
+        private void OnDrawToolsVisibleChanged(object sender, EventArgs e)
         {
         }
 
-        private void OnRefreshRequested(object sender, EventArgs e)
+        private void OnExitClick(object sender, EventArgs e)
         {
             ExitApplication(GetExitCode());
         }
@@ -182,7 +182,7 @@ namespace ScreenShot.CaptureImage
             }
         }
 
-        private void OnTextBoxChanged(object sender, EventArgs e)
+        private void OnTextBoxLeave(object sender, EventArgs e)
         {
             if (!textInput.Visible)
                 return;
@@ -240,14 +240,14 @@ namespace ScreenShot.CaptureImage
             Bounds = Screen.PrimaryScreen.Bounds;
             BackgroundImage = CreateDpiScaledImage();
             Cursor = SelectCursor;
-            textInput.Leave += new EventHandler(OnTextBoxChanged);
+            textInput.Leave += new EventHandler(OnTextBoxLeave);
             this.colorSelector.SelctedPenChange += new EventHandler(OnColorChanged);
-            drawTools.ExitClick += new EventHandler(OnRefreshRequested);
-            drawTools.SelectedExChange += new EventHandler(OnIdleUpdate);
+            drawTools.ExitClick += new EventHandler(OnExitClick);
+            drawTools.FinishClick += new EventHandler(OnFinishClick);
             drawTools.SaveClick += new EventHandler(OnSaveImageClick);
-            drawTools.UndoClick += new EventHandler(OnDrawToolsUpdate);
+            drawTools.UndoClick += new EventHandler(OnUndoClick);
             drawTools.DrawStyleChange += new EventHandler(OnDrawStyleChanged);
-            drawTools.VisibleChanged += new EventHandler(OnShownCheck);
+            drawTools.VisibleChanged += new EventHandler(OnDrawToolsVisibleChanged);
         }
         #endregion
     }

@@ -34,7 +34,7 @@ namespace ScreenShot.CaptureImage
 		/// stays suspended while properties are set, so the form is laid out once at the end
 		/// instead of after every change.
 		/// </summary>
-		private void InitializeComponent2()
+		private void InitializeControls()
 		{
 			// Owns the tooltip and context menu, so both are released when this container is
 			// disposed.
@@ -263,7 +263,7 @@ namespace ScreenShot.CaptureImage
 		/// Takes o characters starting at index g. It throws ArgumentOutOfRangeException if g plus
 		/// o goes past the end of the string.
 		/// </summary>
-		internal static object Substring2(object e, int g, int o) => ((string)e).Substring(g, o);
+		internal static object Substring(object e, int g, int o) => ((string)e).Substring(g, o);
 
 		internal static object ConcatStrings(object e, object g)
 		{
@@ -293,7 +293,7 @@ namespace ScreenShot.CaptureImage
 			return Encoding.Default;
 		}
 
-		internal static object GetBytes2(object e, object g) => ((Encoding)e).GetBytes((string)g);
+		internal static object GetBytes(object e, object g) => ((Encoding)e).GetBytes((string)g);
 
 		internal static IntPtr ToIntPtr(int e)
 		{
@@ -330,7 +330,7 @@ namespace ScreenShot.CaptureImage
 			return Color.FromArgb(e, g);
 		}
 
-		internal static void FillRectangle2(object e, object g, Rectangle o) => ((Graphics)e).FillRectangle((Brush)g, o);
+		internal static void FillRectangle(object e, object g, Rectangle o) => ((Graphics)e).FillRectangle((Brush)g, o);
 
 		internal static void DisposeObject(object e) => ((IDisposable)e).Dispose();
 

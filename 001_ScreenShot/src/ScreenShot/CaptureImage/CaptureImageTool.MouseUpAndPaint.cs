@@ -75,7 +75,7 @@ namespace ScreenShot.CaptureImage
 			}
 
 			this.SelectedShape = SelectionHandles.HandleKind.None;
-			this.SyncToolbarVisibility();
+			this.HideToolbar();
 			if (this.textInput.Visible)
 			{
 				this.ClearTextBox();
@@ -162,7 +162,7 @@ namespace ScreenShot.CaptureImage
 		/// <summary>
 		/// Saves the selection if there is one, then always ends the process.
 		/// </summary>
-		private void OnIdleUpdate(object sender, EventArgs e)
+		private void OnFinishClick(object sender, EventArgs e)
 		{
 			if (this.IsDrawing)
 			{

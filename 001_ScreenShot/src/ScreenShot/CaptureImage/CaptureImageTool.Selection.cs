@@ -313,7 +313,7 @@ namespace ScreenShot.CaptureImage
             selectionRect = Rectangle.Empty;
             SelectionRect = Rectangle.Empty;
             SelectedShape = SelectionHandles.HandleKind.Default;
-            SyncToolbarVisibility();
+            HideToolbar();
             if (textInput.Visible)
             {
                 ClearTextBox();

@@ -95,18 +95,18 @@ namespace ScreenShot.CaptureImage
         /// <summary>
         /// Hides the toolbar and the color selector.
         /// </summary>
-        private void SyncToolbarVisibility()
+        private void HideToolbar()
         {
             this.drawTools.Visible = false;
             // Refresh repaints at once so the hidden toolbar does not stay on screen while the
             // capture is taken or redrawn.
             this.drawTools.Refresh();
-            RefreshColorSelector();
+            HideColorSelector();
         }
         /// <summary>
         /// Hides the color selector if it is shown.
         /// </summary>
-        private void RefreshColorSelector()
+        private void HideColorSelector()
         {
             if (!colorSelector.Visible)
                 return;

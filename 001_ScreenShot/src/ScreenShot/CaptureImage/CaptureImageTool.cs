@@ -48,7 +48,7 @@ public partial class CaptureImageTool : Form
   
   public CaptureImageTool()
   {
-    InitializeComponent2();
+    InitializeControls();
     InitializeComponent();
   }
   
@@ -231,7 +231,7 @@ public partial class CaptureImageTool : Form
     {
       isMouseDown = true;
       startPoint = GetLocation(e);
-      SyncToolbarVisibility();
+      HideToolbar();
       InvalidateControl(this);
     }
 

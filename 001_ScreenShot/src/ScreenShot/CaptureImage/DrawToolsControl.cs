@@ -18,7 +18,7 @@ namespace ScreenShot.CaptureImage
 
         public event EventHandler ExitClick;
 
-        public event EventHandler SelectedExChange;
+        public event EventHandler FinishClick;
 
         public event EventHandler SaveClick;
 
@@ -36,7 +36,7 @@ namespace ScreenShot.CaptureImage
             AddButton("Undo", (s, e) => UndoClick?.Invoke(this, e));
             AddButton("Save", (s, e) => SaveClick?.Invoke(this, e));
             AddButton("Exit", (s, e) => ExitClick?.Invoke(this, e));
-            AddButton("Finish", (s, e) => SelectedExChange?.Invoke(this, e));
+            AddButton("Finish", (s, e) => FinishClick?.Invoke(this, e));
             ClientSize = new Size(Controls.Count * ButtonWidth, ButtonHeight);
         }
 

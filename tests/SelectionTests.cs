@@ -25,7 +25,7 @@ public class SelectionTests : FormTestBase
         Drag(200, 150, 400, 300);
 
         Move(400, 300);
-        Assert.Equal(HandleKind.BottomRight, form.SelectedShape);
+        Assert.Equal(HandleKind.BottomRight, form.ActiveHandle);
         Assert.Equal(Cursors.SizeNWSE, form.Cursor);
         Drag(400, 300, 450, 350);
         Assert.Equal(new Rectangle(200, 150, 250, 200), form.SelectionRect);
@@ -63,11 +63,11 @@ public class SelectionTests : FormTestBase
     {
         Drag(200, 150, 400, 300);
 
-        Assert.Equal(8, form.ShapeBounds.Count);
-        Assert.Equal(new Rectangle(198, 148, 5, 5), form.ShapeBounds[HandleKind.TopLeft]);
-        Assert.Equal(new Rectangle(298, 148, 5, 5), form.ShapeBounds[HandleKind.TopMiddle]);
-        Assert.Equal(new Rectangle(398, 223, 5, 5), form.ShapeBounds[HandleKind.MiddleRight]);
-        Assert.Equal(new Rectangle(198, 298, 5, 5), form.ShapeBounds[HandleKind.BottomLeft]);
+        Assert.Equal(8, form.HandleRects.Count);
+        Assert.Equal(new Rectangle(198, 148, 5, 5), form.HandleRects[HandleKind.TopLeft]);
+        Assert.Equal(new Rectangle(298, 148, 5, 5), form.HandleRects[HandleKind.TopMiddle]);
+        Assert.Equal(new Rectangle(398, 223, 5, 5), form.HandleRects[HandleKind.MiddleRight]);
+        Assert.Equal(new Rectangle(198, 298, 5, 5), form.HandleRects[HandleKind.BottomLeft]);
     }
 
     [Fact]

@@ -137,14 +137,14 @@ namespace ScreenShot.CaptureImage
                     PositionColorSelector();
                     // Choosing a drawing tool drops any active resize handle, so later mouse drags
                     // draw shapes instead of resizing the selection.
-                    if (SelectedShape != SelectionHandles.HandleKind.None)
-                        SelectedShape = SelectionHandles.HandleKind.None;
+                    if (ActiveHandle != SelectionHandles.HandleKind.None)
+                        ActiveHandle = SelectionHandles.HandleKind.None;
                     break;
                 case DrawStyle.Text:
                     colorSelector.ShowFontStyle();
                     PositionColorSelector();
-                    if (SelectedShape != SelectionHandles.HandleKind.None)
-                        SelectedShape = SelectionHandles.HandleKind.None;
+                    if (ActiveHandle != SelectionHandles.HandleKind.None)
+                        ActiveHandle = SelectionHandles.HandleKind.None;
                     break;
             }
         }

@@ -31,7 +31,7 @@ namespace ScreenShot.CaptureImage
 					{
 						// Like the end of a resize below, this keeps the normalised rectangle, so
 						// that a later resize starts from the drawn edges.
-						this.selectionRect = rectangle;
+						this.rawSelectionRect = rectangle;
 						this.IsDrawing = true;
 						this.PositionToolbar();
 					}
@@ -47,12 +47,12 @@ namespace ScreenShot.CaptureImage
 						this.CopyToClipboard(true);
 						this.BeginDrag(e.Location);
 					}
-					else if (this.SelectedShape != SelectionHandles.HandleKind.None)
+					else if (this.ActiveHandle != SelectionHandles.HandleKind.None)
 					{
 						// Ends a resize: keeps the resized rectangle and moves the toolbar to it.
-						this.selectionRect = this.SelectionRect;
+						this.rawSelectionRect = this.SelectionRect;
 						this.PositionToolbar();
-						this.SelectedShape = SelectionHandles.HandleKind.None;
+						this.ActiveHandle = SelectionHandles.HandleKind.None;
 					}
 				}
 				// Drag state is reset on every left release, so the next press starts fresh.
@@ -74,7 +74,7 @@ namespace ScreenShot.CaptureImage
 				return;
 			}
 
-			this.SelectedShape = SelectionHandles.HandleKind.None;
+			this.ActiveHandle = SelectionHandles.HandleKind.None;
 			this.HideToolbar();
 			if (this.textInput.Visible)
 			{
@@ -200,7 +200,7 @@ namespace ScreenShot.CaptureImage
 			// The translucent fill and size label show only while the selection is being drawn or
 			// resized.
 			if (this.isMouseDown
-				&& (!this.IsDrawing || this.SelectedShape != SelectionHandles.HandleKind.None))
+				&& (!this.IsDrawing || this.ActiveHandle != SelectionHandles.HandleKind.None))
 			{
 				Brush brush = new SolidBrush(Color.FromArgb(90, captureImageToolColorTable.BackColorNormal));
 				try
@@ -221,7 +221,7 @@ namespace ScreenShot.CaptureImage
 				Brush b = new SolidBrush(captureImageToolColorTable.CornerMarkerColor);
 				try
 				{
-					foreach (Rectangle r in this.ShapeBounds.Values)
+					foreach (Rectangle r in this.HandleRects.Values)
 					{
 						graphics.FillRectangle(b, r);
 					}
@@ -251,11 +251,11 @@ namespace ScreenShot.CaptureImage
 		protected override void OnClosing(CancelEventArgs e)
 		{
 			base.OnClosing(e);
-			bool disposing = this.shapeBounds != null;
+			bool disposing = this.handleRects != null;
 			if (disposing)
 			{
-				this.shapeBounds.Clear();
-				this.shapeBounds = null;
+				this.handleRects.Clear();
+				this.handleRects = null;
 			}
 			bool disposing1 = this.activeShapes != null;
 			if (disposing1)

@@ -110,8 +110,8 @@ namespace ScreenShot.CaptureImage
         {
             // The corners come straight from the drag, so this rectangle may have a negative width
             // or height until it is normalised.
-            selectionRect = Rectangle.FromLTRB(startPoint.X, startPoint.Y, e.X, e.Y);
-            return ClampRectangle(selectionRect);
+            rawSelectionRect = Rectangle.FromLTRB(startPoint.X, startPoint.Y, e.X, e.Y);
+            return ClampRectangle(rawSelectionRect);
         }
 
         /// <summary>
@@ -156,7 +156,7 @@ namespace ScreenShot.CaptureImage
             int xStart = rect.X;
             int middleXStart = xStart + rect.Width / 2;
             int middleYStart = rect.Y + rect.Height / 2;
-            var anchors = ShapeBounds;
+            var anchors = HandleRects;
             // The handles are rebuilt from the current drawn rectangle, so this must run after
             // that rectangle changes.
             anchors.Clear();
@@ -188,28 +188,28 @@ namespace ScreenShot.CaptureImage
         {
             // Resetting first means that a point outside every handle and outside the rectangle
             // ends up as Default.
-            SelectedShape = SelectionHandles.HandleKind.Default;
-            foreach (SelectionHandles.HandleKind position in ShapeBounds.Keys)
+            ActiveHandle = SelectionHandles.HandleKind.Default;
+            foreach (SelectionHandles.HandleKind position in HandleRects.Keys)
             {
-                Rectangle anchorRect = ShapeBounds[position];
+                Rectangle anchorRect = HandleRects[position];
                 if (anchorRect.Contains(e))
                 {
-                    SelectedShape = position;
+                    ActiveHandle = position;
                     break;
                 }
             }
             // The body of the selection counts only when no handle was hit, so the handles on its
             // edges win over moving the whole area.
-            if (SelectedShape == SelectionHandles.HandleKind.Default)
+            if (ActiveHandle == SelectionHandles.HandleKind.Default)
             {
                 Rectangle rect = SelectionRect;
                 if (rect.Contains(e))
                 {
-                    SelectedShape = SelectionHandles.HandleKind.MoveRectangle;
+                    ActiveHandle = SelectionHandles.HandleKind.MoveRectangle;
                 }
             }
 
-            switch (SelectedShape)
+            switch (ActiveHandle)
             {
                 case SelectionHandles.HandleKind.TopLeft:
                 case SelectionHandles.HandleKind.BottomRight:
@@ -242,13 +242,13 @@ namespace ScreenShot.CaptureImage
         /// <param name="e"></param>
         private void ResizeOrMoveSelection(Point e)
         {
-            Rectangle moveRectangle = selectionRect;
+            Rectangle moveRectangle = rawSelectionRect;
             int startX = moveRectangle.Left;
             int startY = moveRectangle.Top;
             int endX = moveRectangle.Right;
             int endY = moveRectangle.Bottom;
             bool moved = false;
-            switch (SelectedShape)
+            switch (ActiveHandle)
             {
                 case SelectionHandles.HandleKind.TopMiddle:
                     startY = e.Y;
@@ -299,7 +299,7 @@ namespace ScreenShot.CaptureImage
             startPoint = e;
             // The unnormalised rectangle is kept so an edge dragged past the opposite edge keeps
             // going with a negative size, while only the drawn copy is normalised.
-            selectionRect = moveRectangle;
+            rawSelectionRect = moveRectangle;
             SelectionRect = ClampRectangle(moveRectangle);
         }
 
@@ -310,9 +310,9 @@ namespace ScreenShot.CaptureImage
         {
             // Both the stored rectangle and the drawn rectangle are cleared so the next drag
             // starts fresh.
-            selectionRect = Rectangle.Empty;
+            rawSelectionRect = Rectangle.Empty;
             SelectionRect = Rectangle.Empty;
-            SelectedShape = SelectionHandles.HandleKind.Default;
+            ActiveHandle = SelectionHandles.HandleKind.Default;
             HideToolbar();
             if (textInput.Visible)
             {

@@ -17,12 +17,12 @@ public partial class CaptureImageTool : Form
   private Point startPoint;
   private Point dragOrigin;
   private bool isMouseDown;
-  private Rectangle selectionRect;
+  private Rectangle rawSelectionRect;
   private Rectangle drawRectangle;
   private Rectangle previousRect;
   private bool isDrawing;
-  private SelectionHandles.HandleKind selectedShape;
-  private Dictionary<SelectionHandles.HandleKind, Rectangle>? shapeBounds;
+  private SelectionHandles.HandleKind activeHandle;
+  private Dictionary<SelectionHandles.HandleKind, Rectangle>? handleRects;
   private CaptureSupport.ToolState? activeShapes;
   private List<Point>? linePoints;
   private static readonly Font headingFont;
@@ -102,21 +102,21 @@ public partial class CaptureImageTool : Form
     }
   }
 
-  internal SelectionHandles.HandleKind SelectedShape
+  internal SelectionHandles.HandleKind ActiveHandle
     {
-      get => selectedShape;
-      set => selectedShape = value;
+      get => activeHandle;
+      set => activeHandle = value;
     }
   
-  internal Dictionary<SelectionHandles.HandleKind, Rectangle> ShapeBounds
+  internal Dictionary<SelectionHandles.HandleKind, Rectangle> HandleRects
   {
     get
     {
-      if (shapeBounds == null)
+      if (handleRects == null)
       {
-        shapeBounds = new Dictionary<SelectionHandles.HandleKind, Rectangle>();
+        handleRects = new Dictionary<SelectionHandles.HandleKind, Rectangle>();
       }
-      return shapeBounds;
+      return handleRects;
     }
   }
   
@@ -227,7 +227,7 @@ public partial class CaptureImageTool : Form
     }
 
     // There is no return here, so a handle hit still falls through to the draw checks below.
-    if (SelectedShape != SelectionHandles.HandleKind.None)
+    if (ActiveHandle != SelectionHandles.HandleKind.None)
     {
       isMouseDown = true;
       startPoint = GetLocation(e);
@@ -274,7 +274,7 @@ public partial class CaptureImageTool : Form
         }
         InvalidateControl(this);
       }
-      else if (SelectedShape != SelectionHandles.HandleKind.None)
+      else if (ActiveHandle != SelectionHandles.HandleKind.None)
       {
         ResizeOrMoveSelection(GetLocation(e));
       }

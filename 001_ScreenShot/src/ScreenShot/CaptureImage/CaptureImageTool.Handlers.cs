@@ -80,7 +80,7 @@ namespace ScreenShot.CaptureImage
                        GraphicsUnit.Pixel);
                 imGraphics.Flush();
                 imGraphics.Dispose();
-                // captureBitmap is replaced on every save, and the earlier bitmap is not disposed
+                // image is replaced on every save, and the earlier bitmap is not disposed
                 // here.
                 this.image = im;
             }

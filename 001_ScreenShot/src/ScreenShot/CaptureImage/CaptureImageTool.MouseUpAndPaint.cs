@@ -134,8 +134,8 @@ namespace ScreenShot.CaptureImage
 
 				// The file name is the first 8 characters of a new GUID plus "_", with no
 				// extension; the same string is sent to the host so it can find the file.
-				string str2 = Guid.NewGuid().ToString().Substring(0, 8) + "_";
-				string fileName = Path.Combine(GetImagePath(), str2);
+				string imageName = Guid.NewGuid().ToString().Substring(0, 8) + "_";
+				string fileName = Path.Combine(GetImagePath(), imageName);
 				this.Image.Save(fileName, ImageFormat.Jpeg);
 
 				// The host is found by exact window title; if no window matches, the image stays
@@ -143,10 +143,10 @@ namespace ScreenShot.CaptureImage
 				int windowHandle = FindWindow(null, GetHostAppTitle());
 				if (windowHandle != 0)
 				{
-					byte[] bytes = Encoding.Default.GetBytes("Image:" + str2);
+					byte[] bytes = Encoding.Default.GetBytes("Image:" + imageName);
 					COPYDATASTRUCT copy = new COPYDATASTRUCT();
 					copy.dwData = (IntPtr)100;
-					copy.lpData = "Image:" + str2;
+					copy.lpData = "Image:" + imageName;
 					// The byte count is taken with the system ANSI code page, and the extra 1
 					// covers the terminating null of the marshalled string.
 					copy.cbData = bytes.Length + 1;
@@ -251,20 +251,17 @@ namespace ScreenShot.CaptureImage
 		protected override void OnClosing(CancelEventArgs e)
 		{
 			base.OnClosing(e);
-			bool disposing = this.handleRects != null;
-			if (disposing)
+			if (this.handleRects != null)
 			{
 				this.handleRects.Clear();
 				this.handleRects = null;
 			}
-			bool disposing1 = this.activeShapes != null;
-			if (disposing1)
+			if (this.activeShapes != null)
 			{
 				ClearState(this.activeShapes);
 				this.activeShapes = null;
 			}
-			bool disposing2 = this.linePoints != null;
-			if (disposing2)
+			if (this.linePoints != null)
 			{
 				this.linePoints.Clear();
 				this.linePoints = null;

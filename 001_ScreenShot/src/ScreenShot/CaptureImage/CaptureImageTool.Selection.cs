@@ -20,11 +20,10 @@ namespace ScreenShot.CaptureImage
         private Image CreateDpiScaledImage()
         {
             float dpi = GetSystemDpi();
-            float ratio = 0;
             Size realSize = new Size();
             // The ratio turns logical bounds into physical pixels. At 144 DPI it is 1.5, so
             // 800x600 bounds give a 1200x900 bitmap.
-            ratio = dpi / 96f;
+            float ratio = dpi / 96f;
             Rectangle r = this.Bounds;
             realSize.Width = (int)(r.Size.Width * ratio);
             realSize.Height = (int)(r.Size.Height * ratio);

@@ -49,13 +49,11 @@ namespace ScreenShot.CaptureImage
         {
             System.Drawing.Rectangle r = SelectionRect;
             Rectangle rectClient = this.ClientRectangle;
-            int y = 0;
-            int x = 0;
 
             // Right-aligns the toolbar with the capture area, 2 pixels in from its right edge; a
             // capture narrower than the toolbar pushes x left of the area.
-            x = r.Right - this.drawTools.Width - 2;
-            y = 0;
+            int x = r.Right - this.drawTools.Width - 2;
+            int y = 0;
             DrawToolsDockStyle dockStyle = DrawToolsDockStyle.None;
 
             // First, try to fit it below
@@ -148,7 +146,7 @@ namespace ScreenShot.CaptureImage
         #endregion
 
         #region Dragging
-        private void BeginDrag(System.Drawing.Point Point)
+        private void BeginDrag(Point point)
         {
             Rectangle rect = SelectionRect;  // Capture area rectangle
 
@@ -160,7 +158,7 @@ namespace ScreenShot.CaptureImage
             switch (CurrentDrawStyle)
             {
                 case DrawStyle.Arrow:
-                    ActiveShapes.AddRecord(ItemKind.ToolHandle.Arrow, color, new System.Drawing.Point[] { startPoint, Point });
+                    ActiveShapes.AddRecord(ItemKind.ToolHandle.Arrow, color, new Point[] { startPoint, point });
                     break;
                 case DrawStyle.Line:
                     // A line record needs at least two points; with fewer, the points are kept and
@@ -177,15 +175,15 @@ namespace ScreenShot.CaptureImage
 
                     // The record is added with empty text; the text box opened above collects what
                     // the user types.
-                    Rectangle rectPaint = ClampRectangle(Rectangle.FromLTRB(startPoint.X, startPoint.Y, Point.X, Point.Y));
-                    TextAnnotation args = new TextAnnotation(string.Empty, this.Font, rectPaint);
-                    ActiveShapes.AddRecord(ItemKind.ToolHandle.Text, color, args);
+                    Rectangle rectPaint = ClampRectangle(Rectangle.FromLTRB(startPoint.X, startPoint.Y, point.X, point.Y));
+                    TextAnnotation note = new TextAnnotation(string.Empty, this.Font, rectPaint);
+                    ActiveShapes.AddRecord(ItemKind.ToolHandle.Text, color, note);
                     break;
                 case DrawStyle.Ellipse:
-                    ActiveShapes.AddRecord(ItemKind.ToolHandle.Ellipse, color, ClampRectangle(Rectangle.FromLTRB(startPoint.X, startPoint.Y, Point.X, Point.Y)));
+                    ActiveShapes.AddRecord(ItemKind.ToolHandle.Ellipse, color, ClampRectangle(Rectangle.FromLTRB(startPoint.X, startPoint.Y, point.X, point.Y)));
                     break;
                 case DrawStyle.Rectangle:
-                    ActiveShapes.AddRecord(ItemKind.ToolHandle.Rectangle, color, ClampRectangle(Rectangle.FromLTRB(startPoint.X, startPoint.Y, Point.X, Point.Y)));
+                    ActiveShapes.AddRecord(ItemKind.ToolHandle.Rectangle, color, ClampRectangle(Rectangle.FromLTRB(startPoint.X, startPoint.Y, point.X, point.Y)));
                     break;
                 default:
                     return;
@@ -200,9 +198,9 @@ namespace ScreenShot.CaptureImage
             else
                 rect = SelectionRect;
 
-            NativeGdi.CapturedImage args = new NativeGdi.CapturedImage(rect);
+            NativeGdi.CapturedImage area = new NativeGdi.CapturedImage(rect);
 
-            NativeGdi.CopyToClipboard(ref args);
+            NativeGdi.CopyToClipboard(ref area);
         }
         #endregion
 
@@ -215,12 +213,12 @@ namespace ScreenShot.CaptureImage
             Process[] processlist = Process.GetProcessesByName(processName);
             // The current process is one of the matches, so more than one match means another copy
             // is already running.
-            bool b = processlist.Length > 1;
+            bool alreadyRunning = processlist.Length > 1;
             foreach (Process process in processlist)
                 process.Dispose();
 
             // Only one instance may run at a time
-            if (b)
+            if (alreadyRunning)
                 ExitApplication(GetExitCode());
 
             SelectCursor = (Cursor)CursorFactory.CursorResource2096;

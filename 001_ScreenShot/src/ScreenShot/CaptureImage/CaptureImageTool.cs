@@ -59,8 +59,7 @@ public partial class CaptureImageTool : Form
     get
     {
       // The table is created on first access, so this getter never returns null.
-      bool isMissing = colorTable == null;
-      if (isMissing)
+      if (colorTable == null)
       {
         colorTable = new CaptureImageToolColorTable();
       }
@@ -124,8 +123,7 @@ public partial class CaptureImageTool : Form
   {
     get
     {
-      bool isMissing = activeShapes == null;
-      if (isMissing)
+      if (activeShapes == null)
       {
         activeShapes = new CaptureSupport.ToolState();
       }
@@ -218,7 +216,7 @@ public partial class CaptureImageTool : Form
       return;
 
     // Before drawing mode, a left press anchors a new selection, and OnMouseMove grows it from
-    // mouseDownPoint.
+    // startPoint.
     if (!IsDrawing)
     {
       isMouseDown = true;

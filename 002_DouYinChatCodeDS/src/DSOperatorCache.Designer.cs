@@ -62,12 +62,10 @@ namespace DouYinChat.Code.DS {
                 return IsColumnNull(this, GetSeqColumn(this.Table));
             }
             
-            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             internal static object GetSeqColumn(object table) {
                 return ((DSOperatorCache.OperatorRolesDataTable)table).seqColumn;
             }
             
-            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             internal static bool IsColumnNull(object row, object column) {
                 return ((global::System.Data.DataRow)row).IsNull((global::System.Data.DataColumn)column);
             }

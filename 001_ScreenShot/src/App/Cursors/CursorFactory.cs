@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
@@ -26,12 +25,10 @@ namespace App.Cursors
 		[DllImport("user32.dll", EntryPoint = "DestroyCursor")]
 		private static extern uint DestroyCursor(IntPtr cursorHandle);
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private CursorFactory()
 		{
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Cursor BuildCursorFromBitmap(Bitmap bitmap, Point hotSpot)
 		{
 			int hotSpotX = hotSpot.X;
@@ -72,7 +69,6 @@ namespace App.Cursors
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static Cursor LoadCursorFile(object fileName)
 		{
 			// The native call returns a zero handle when the file cannot be loaded, and that
@@ -85,7 +81,6 @@ namespace App.Cursors
 		/// Runs once, before first use of the class, loading four cursors; a failure here makes
 		/// every later use of the class fail.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		static CursorFactory()
 		{
 			CursorResource1984 = LoadCursorResource(GetResourceById(1984));
@@ -94,67 +89,56 @@ namespace App.Cursors
 			CursorResource2158 = LoadCursorResource(GetResourceById(2158));
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static int GetImageWidth(object image)
 		{
 			return ((Image)image).Width;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static int GetImageHeight(object image)
 		{
 			return ((Image)image).Height;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object CreateGraphics(object image)
 		{
 			return Graphics.FromImage((Image)image);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static Color MakeArgbColor(int alpha, int red, int green, int blue)
 		{
 			return Color.FromArgb(alpha, red, green, blue);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void ClearGraphics(object graphics, Color color)
 		{
 			((Graphics)graphics).Clear(color);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void DrawImageOnGraphics(object graphics, object image, int x, int y, int width, int height)
 		{
 			((Graphics)graphics).DrawImage((Image)image, x, y, width, height);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void FlushGraphics(object graphics)
 		{
 			((Graphics)graphics).Flush();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void DisposeObject(object disposable)
 		{
 			((IDisposable)disposable).Dispose();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static IntPtr GetBitmapIcon(object bitmap)
 		{
 			return ((Bitmap)bitmap).GetHicon();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetResourceById(int id)
 		{
 			return kvmO8p7bnb3sbKwenA.ResourceLoader.HRdI7txZOk(id);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object LoadCursorResource(object fileName)
 		{
 			return LoadCursorFile(fileName);

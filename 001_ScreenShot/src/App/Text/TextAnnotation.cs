@@ -1,5 +1,4 @@
 using System.Drawing;
-using System.Runtime.CompilerServices;
 
 namespace App.Text
 {
@@ -17,7 +16,6 @@ namespace App.Text
 
 		private bool isEnabled;
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public TextAnnotation()
 		{
 		}
@@ -25,7 +23,6 @@ namespace App.Text
 		/// <summary>
 		/// The note starts disabled here too; IsEnabled must be set separately.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public TextAnnotation(string text, Font font, Rectangle bounds)
 		{
 			this.text = text;
@@ -37,12 +34,10 @@ namespace App.Text
 
 		public string Text
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return text;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				text = value;
@@ -51,12 +46,10 @@ namespace App.Text
 
 		public Font Font
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return font;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				font = value;
@@ -65,12 +58,10 @@ namespace App.Text
 
 		public Rectangle Bounds
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return bounds;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				bounds = value;
@@ -79,12 +70,10 @@ namespace App.Text
 
 		public bool IsEnabled
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return isEnabled;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				isEnabled = value;

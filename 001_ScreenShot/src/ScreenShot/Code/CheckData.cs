@@ -24,7 +24,7 @@ namespace ScreenShot.Code
                 {
                   // Exact type match only: a boxed int or short is not bool, so it falls through
                   // to text handling.
-                  IsType = Type.GetTypeFromHandle(typeof(bool).TypeHandle) == _o.GetType();
+                  IsType = typeof(bool) == _o.GetType();
                   if(IsType)
                     {
                       vb = (bool)_o;
@@ -72,7 +72,7 @@ namespace ScreenShot.Code
                 {
                     // Unboxing needs the exact type; a boxed int cast straight to long would
                     // throw, so other types go through long.Parse on their text.
-                    if(Type.GetTypeFromHandle(typeof(long).TypeHandle) == _o.GetType())
+                    if(typeof(long) == _o.GetType())
                     {
                       vb = (long)_o;
                     }
@@ -108,7 +108,7 @@ namespace ScreenShot.Code
             {
               vb = 0;
             }
-          else if(Type.GetTypeFromHandle(typeof(int).TypeHandle) == _o.GetType())
+          else if(typeof(int) == _o.GetType())
             {
               vb = (int)_o;
             }
@@ -170,7 +170,7 @@ namespace ScreenShot.Code
             }
             else
             {
-              bool IsType = Type.GetTypeFromHandle(typeof(double).TypeHandle) == _o.GetType();
+              bool IsType = typeof(double) == _o.GetType();
               if(!IsType)
               {
                 // The TryParse result is ignored; on failure ref_0 is set to 0, so unreadable text
@@ -193,7 +193,7 @@ namespace ScreenShot.Code
             {
               if((!(_o == null) && (!(string.IsNullOrEmpty(_o.ToString())))))
                 {
-                    if(Type.GetTypeFromHandle(typeof(decimal).TypeHandle) == _o.GetType())
+                    if(typeof(decimal) == _o.GetType())
                     {
                       vb = (decimal)_o;
                     }

@@ -23,7 +23,9 @@ public class HandOffTests : FormTestBase
         {
             RunningProgram.Select();
             RunningProgram.DrawRectangle();
-            RunningProgram.Xdo("mousemove 438 514 click 1 sleep 2 type --delay 20 " + file);
+            // Keys sent before the dialog shows are lost.
+            RunningProgram.Xdo("mousemove 438 514 click 1 search --sync --onlyvisible --name ^Save.As$");
+            RunningProgram.Xdo("sleep 1 type --delay 20 " + file);
             RunningProgram.Xdo("key Return");
             Assert.True(RunningProgram.Ends(app));
         }

@@ -105,14 +105,18 @@ internal static class RunningProgram
 
     internal static void Xdo(string arguments)
     {
-        Process.Start(new ProcessStartInfo("xdotool", arguments) { UseShellExecute = false }).WaitForExit();
+        Process.Start(new ProcessStartInfo("timeout", "60 xdotool " + arguments) { UseShellExecute = false }).WaitForExit();
         System.Threading.Thread.Sleep(300);
     }
 
     /// <summary>
     /// Selects (200,150)-(600,500); the toolbar then stands below it at x 22, y 502, 64 pixels a button.
+    /// Each step waits for the toolbar to show, as a click sent on a busy machine before then is lost.
     /// </summary>
-    internal static void Select() => Xdo("mousemove 200 150 mousedown 1 mousemove 400 300 mousemove 600 500 mouseup 1");
+    internal static void Select() => Xdo("mousemove 200 150 mousedown 1 mousemove 400 300 mousemove 600 500 mouseup 1 search --sync --onlyvisible --name ^Finish$");
 
-    internal static void DrawRectangle() => Xdo("mousemove 54 514 click 1 sleep 0.3 mousemove 250 200 mousedown 1 mousemove 300 250 mousemove 350 300 mouseup 1");
+    /// <summary>
+    /// Draws a rectangle; the press inside the selection hides the toolbar until the release.
+    /// </summary>
+    internal static void DrawRectangle() => Xdo("mousemove 54 514 click 1 sleep 0.3 mousemove 250 200 mousedown 1 mousemove 300 250 mousemove 350 300 mouseup 1 sleep 1 search --sync --onlyvisible --name ^Finish$");
 }
